@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+/// <summary>
+/// Plain data holder for a card's value and face, with no behaviour.
+/// </summary>
+[Serializable]
+public class PlayingCardObjectLite {
+public int value;
+public int face;
+}

@@ -1,0 +1,356 @@
+using System;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+/// <summary>
+/// Holds the pot for one hand. It collects bets from seats, remembers who contributed, and at
+/// showdown splits the pot among the best hands.
+/// </summary>
+[Serializable]
+public class PotAvatar : UnityEngine.MonoBehaviour{
+	/// <summary>
+	/// Seats that have put chips into the current pot, newest first. reset leaves it as an empty
+	/// array rather than null.
+	/// </summary>
+	public SeatAvatar[] players;
+	public int potAmount = 0;
+	public int minBetAmount = 0;
+	public UnityEngine.TextMesh potStats;
+	public UnityEngine.GameObject potStatsBackdrop;
+	public CardAttractor chipAttractor;
+	public string deck;
+	public NewCardScoring cardScoreThing;
+	public Server brain;
+	public UnityEngine.TextMesh gameInfo;
+	public RandomSimon simon;
+	/// <summary>
+	/// GameInfo and " Deck" must exist in the scene or Start throws; the leading space is part of
+	/// the name looked up. Brain is optional, and brain stays null without it.
+	/// </summary>
+	public new virtual void Start() {
+		this.chipAttractor = ((CardAttractor)(((UnityEngine.Component)(this)).gameObject.GetComponent( "CardAttractor" )));
+		UnityEngine.GameObject gameInfoObject = UnityEngine.GameObject.Find( "GameInfo" );
+		this.gameInfo = ((UnityEngine.TextMesh)(gameInfoObject.GetComponent( "TextMesh" )));
+		UnityEngine.GameObject deckObject = UnityEngine.GameObject.Find( " Deck" );
+		this.cardScoreThing = ((NewCardScoring)(deckObject.GetComponent( "NewCardScoring" )));
+		UnityEngine.GameObject brainObject = UnityEngine.GameObject.Find( "Brain" );
+		if (((bool)(brainObject))) {
+			{
+				this.brain = ((Server)(brainObject.GetComponent( "Server" )));
+			}
+		}
+	}
+	/// <summary>
+	/// Inserts a comma every three characters counting from the right: "1234567" becomes
+	/// "1,234,567" and "999" stays "999". An empty string returns empty.
+	/// </summary>
+	public virtual string dollars(string input) {
+		string commaString = string.Empty;
+		int counter = 0;
+		for (int ii = 0;(ii) < ((int)(((int)(UnityScript.Lang.Extensions.get_length(input))))); ii++) {
+			if (((int)(counter)) == 3) {
+				counter = 0;
+				commaString = RuntimeServices.op_Addition(",", commaString);
+			}
+			counter++;
+			commaString = RuntimeServices.op_Addition(input.Substring((int)((int)(((int)((int)(((int)(UnityScript.Lang.Extensions.get_length(input))))) - ((int)(1))) - ii)), (int)(1)), commaString);
+		}
+		return commaString;
+	}
+	public virtual void updatePotStats() {
+		// A zero or negative pot clears the label and hides its backdrop.
+		if (((int)(this.potAmount)) > 0) {
+			this.potStats.text = RuntimeServices.op_Addition("$", this.dollars(RuntimeServices.op_Addition((object)(this.potAmount), string.Empty)));
+			this.potStatsBackdrop.SetActiveRecursively((bool)(true));
+		} else {
+			this.potStats.text = string.Empty;
+			this.potStatsBackdrop.SetActiveRecursively((bool)(false));
+		}
+	}
+	/// <summary>
+	/// Clears amounts and contributors. testWinners relies on the empty array to detect that
+	/// nothing was collected.
+	/// </summary>
+	public virtual void reset() {
+		this.minBetAmount = ((int)(0));
+		this.potAmount = ((int)(0));
+		this.chipAttractor.setAmount((int)(0));
+		UnityScript.Lang.Array emptyPlayers = new UnityScript.Lang.Array();
+		this.players = ((SeatAvatar[])(emptyPlayers.ToBuiltin( typeof( SeatAvatar ) )));
+		this.updatePotStats();
+	}
+	public virtual void setPotAmount(int amt) {
+		this.potAmount = ((int)(amt));
+		this.updatePotStats();
+	}
+	public virtual void setMinimumBetAmount(int amt) {
+		this.minBetAmount = ((int)(amt));
+		this.updatePotStats();
+	}
+	public virtual void PotToPlayers(string xdata) {
+		UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("PotToPlayers says : ", xdata)));
+	}
+	/// <summary>
+	/// Returns 0 and leaves everything untouched when nobody contributed. Otherwise it pays out,
+	/// resets and returns 1.
+	/// </summary>
+	public virtual int testWinners() {
+		if (((int)(UnityScript.Lang.Extensions.get_length(this.players))) == 0) {
+			return 0;
+		} else {
+			this.findHWinners((int)(1));
+			this.reset();
+			return 1;
+		}
+	}
+	public virtual void setDeck(string newDeck) {
+		this.deck = newDeck;
+	}
+	/// <summary>
+	/// Pays the pot to every active seat (status 1) whose score shares the best first seven
+	/// characters. With one or no active seat there is no showdown, and the lone seat takes the
+	/// whole pot.
+	/// </summary>
+	public virtual void findHWinners(int gid) {
+		int bestIndex = ((int)(0));
+		string HighestCardString = string.Empty;
+		string bestHand = string.Empty;
+		int howManyRemainingPlayers = ((int)(0));
+		int kk = ((int)(0));
+		for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
+			if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
+				howManyRemainingPlayers = ((int)(((int)(howManyRemainingPlayers)) + 1));
+			}
+		}
+		if (((int)(howManyRemainingPlayers)) > 1) {
+			kk = ((int)(0));
+			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
+				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
+					// The first five characters of deck are the shared cards, so deck must be at
+					// least five long. Each player's own cards are appended after them.
+					string c_deck = this.deck.Substring((int)(0), (int)(5));
+					c_deck = RuntimeServices.op_Addition(c_deck, this.players[((int)(kk))].cards());
+					UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cards testing for player ", (object)(kk)), " are now are... "), c_deck)));
+					string score = this.cardScoreThing.cardscore(c_deck);
+					// Only the first seven characters of a score are ranked. The full score is
+					// kept so its descriptive field can be shown.
+					int result = this.isFirstHandLarger(score.Substring((int)(0), (int)(7)), bestHand);
+					if (((int)(result)) == 1) {
+						bestHand = score;
+						bestIndex = ((int)(kk));
+						string[] cardsInBestHandString = score.Split( new char[]{(char)((char)(((int)('|'))))} );
+						// The second-to-last '|' field of the best score is the text used in the
+						// "won ... with" message.
+						HighestCardString = cardsInBestHandString[((int)(((int)(UnityScript.Lang.Extensions.get_length(cardsInBestHandString))) - 2))];
+					} else {
+						if (((int)(result)) == 0) {
+							bestIndex = ((int)(kk));
+						}
+					}
+				}
+			}
+		}
+		UnityScript.Lang.Array playersWithBestHand = new UnityScript.Lang.Array();
+		if (((int)(howManyRemainingPlayers)) > 1) {
+			kk = ((int)(0));
+			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
+				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
+					string t_deck = this.deck.Substring((int)(0), (int)(5));
+					t_deck = RuntimeServices.op_Addition(t_deck, this.players[((int)(kk))].cards());
+					string c_score = this.cardScoreThing.cardscore(t_deck);
+					// This second pass rescores every active seat so that all ties with the best
+					// hand share the pot.
+					if (((string)(bestHand.Substring((int)(0), (int)(7)))) == ((string)(c_score.Substring((int)(0), (int)(7))))) {
+						playersWithBestHand.Push(this.players[((int)(kk))]);
+					}
+				}
+			}
+		} else {
+			kk = ((int)(0));
+			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
+				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
+					playersWithBestHand.Push(this.players[((int)(kk))]);
+				}
+			}
+		}
+		UnityScript.Lang.Array positionsOfWinners = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array winningAmounts = new UnityScript.Lang.Array();
+UnityEngine.Vector3 position;
+		SeatAvatar myWinningPlayer = null;
+		int tt = playersWithBestHand.length;
+		kk = ((int)(0));
+		for (; ((int)(kk)) < ((int)(tt)); kk++) {
+			object winnerEntry = playersWithBestHand[((int)(kk))];
+			if(!(winnerEntry is SeatAvatar)) winnerEntry = RuntimeServices.Coerce(winnerEntry, typeof(SeatAvatar));
+			myWinningPlayer = (SeatAvatar)winnerEntry;
+			position = myWinningPlayer.transform.position;
+			positionsOfWinners.Push((UnityEngine.Vector3)(position));
+			// Each share is an integer: a pot of 100 among 3 winners gives 33 each, and the
+			// remaining 1 is not paid out before reset clears the pot.
+			winningAmounts.Push((int)(((int)(this.potAmount)) / ((int)(tt))));
+		}
+		bool humanwon = false;
+		kk = ((int)(0));
+		string messageToDealer;
+		for (; ((int)(kk)) < ((int)(playersWithBestHand.length)); kk++) {
+			object payoutEntry = playersWithBestHand[((int)(kk))];
+			if(!(payoutEntry is SeatAvatar)) payoutEntry = RuntimeServices.Coerce(payoutEntry, typeof(SeatAvatar));
+			myWinningPlayer = (SeatAvatar)payoutEntry;
+			// Seat 1 is the one treated as the human player for the mascot reaction.
+			if (((int)(myWinningPlayer.mySeat)) == 1) {
+				humanwon = true;
+			}
+			{
+				myWinningPlayer.addMoneyToBalance((int)(RuntimeServices.UnboxInt32(winningAmounts[((int)(kk))])));
+			}
+			string winnerName = myWinningPlayer.xUsername();
+			messageToDealer = null;
+			// An empty HighestCardString means no showdown happened, so the message leaves out the
+			// hand.
+			if (((string)(HighestCardString)) == ((string)(string.Empty))) {
+				object tookDownMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(winnerName, " took down $"), winningAmounts[((int)(kk))]);
+				if(!(tookDownMessage is string)) tookDownMessage = RuntimeServices.Coerce(tookDownMessage, typeof(string));
+				messageToDealer = (string)tookDownMessage;
+			} else {
+				object wonWithMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(winnerName, " won $"), winningAmounts[((int)(kk))]), " with "), HighestCardString);
+				if(!(wonWithMessage is string)) wonWithMessage = RuntimeServices.Coerce(wonWithMessage, typeof(string));
+				messageToDealer = (string)wonWithMessage;
+			}
+			if (((bool)(this.brain))) this.brain.dealerMessage((string)(messageToDealer));
+			// Each winner overwrites gameInfo, so in a split pot only the last winner's message
+			// stays on screen. brain receives every message.
+			if (((bool)(this.gameInfo))) this.gameInfo.text = messageToDealer;
+		}
+		if (((bool)(this.simon))) {
+			// Any result without seat 1 among the winners counts as a loss for the mascot,
+			// including a pot with no winners.
+			if (((bool)(!humanwon))) {
+				this.simon.lose();
+			} else {
+				this.simon.win();
+			}
+		}
+		System.Array partingChips = positionsOfWinners.ToBuiltin( typeof( UnityEngine.Vector3 ) );
+		System.Array partingChipAmounts = winningAmounts.ToBuiltin( typeof( int ) );
+		ChipStack cs = ((ChipStack)(((UnityEngine.Component)(this)).gameObject.GetComponent( "ChipStack" )));
+		cs.hideShadow();
+		// Chips move to each winner's position. Amounts and positions are index-aligned.
+		cs.splitPot((int[])(partingChipAmounts), (UnityEngine.Vector3[])(partingChips));
+	}
+	/// <summary>
+	/// Compares two score prefixes character by character, by character code, and returns 1, -1 or
+	/// 0. An empty hand2 counts as smaller, so the first scored hand always becomes the best. hand2
+	/// must be at least as long as hand1.
+	/// </summary>
+	public virtual int isFirstHandLarger(string hand1, string hand2) {
+		if (((int)(UnityScript.Lang.Extensions.get_length(hand2))) == 0) return 1;
+		for (int ii = 0;(ii) < ((int)(UnityScript.Lang.Extensions.get_length(hand1))); ii++) {
+			int number1 = ((int)(0));
+			int number2 = ((int)(0));
+			number1 = ((int)(this.ASCIIcharToNum(hand1.Substring((int)(ii), (int)(1)))));
+			number2 = ((int)(this.ASCIIcharToNum(hand2.Substring((int)(ii), (int)(1)))));
+			if (((int)(number1)) > ((int)(number2))) {
+				return 1;
+			}
+			if (((int)(number1)) < ((int)(number2))) {
+				return -1;
+			}
+		}
+		return 0;
+	}
+	/// <summary>
+	/// Letters, and the punctuation between 'Z' and 'a', map to their character codes. Anything
+	/// else, including digits, null or multi-character input, maps to 65 and so ranks equal to 'A'.
+	/// </summary>
+	public virtual int ASCIIcharToNum(string myChar) {
+		if (((myChar) != null) && ((int)(myChar.Length)) == 1 && myChar[0] >= 'A' && myChar[0] <= 'z') {
+			return ((int)(myChar[0]));
+		}
+		return 65;
+	}
+	/// <summary>
+	/// Collects one matched round of bets. Each still-active bettor (status above 0) pays the
+	/// smallest active bet into the pot and keeps the rest. Bettors with status 0 or less give
+	/// their whole bet. Returns true when any contributor has a zero balance.
+	/// </summary>
+	public virtual bool collectMoney(SeatAvatar[] playerGroup) {
+		// Sentinel meaning no active bet has been found yet.
+		this.minBetAmount = ((int)(1000000000));
+		bool playerOutOfMoney = false;
+		int totalBetted = ((int)(0));
+		int totalBet = ((int)(0));
+		int ii = ((int)(0));
+		for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(playerGroup))); ii++) {
+			if (((int)(playerGroup[((int)(ii))].myBet)) > ((int)(0))) {
+				if (((bool)((int)(playerGroup[((int)(ii))].status()) > 0))) {
+					this.minBetAmount = ((int)(UnityEngine.Mathf.Min((int)(playerGroup[((int)(ii))].myBet), (int)(this.minBetAmount))));
+				}
+				totalBetted = ((int)(((int)(totalBetted)) + ((int)(playerGroup[((int)(ii))].myBet))));
+			}
+		}
+		// With no active bettor nothing is moved, minBetAmount goes back to 0 and the result is
+		// false.
+		if (((int)(this.minBetAmount)) == 1000000000) {
+			this.minBetAmount = ((int)(0));
+			return false;
+		} else {
+			ii = ((int)(0));
+			for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(playerGroup))); ii++) {
+				if (((int)(playerGroup[((int)(ii))].myBet)) > ((int)(0))) {
+					if (((bool)((int)(playerGroup[((int)(ii))].status()) > 0))) {
+						// Example: active bets of 50 and 80 plus a folded 30 give minBetAmount 50.
+						// The pot grows by 50 + 50 + 30 = 130, leaving bets of 0, 30 and 0.
+						this.potAmount = ((int)(((int)(this.potAmount)) + ((int)(this.minBetAmount))));
+						playerGroup[((int)(ii))].myBet = ((int)(((int)(playerGroup[((int)(ii))].myBet)) - ((int)(this.minBetAmount))));
+						// Only active bettors become contributors eligible for the pot.
+						this.addPlayer(playerGroup[((int)(ii))]);
+					} else if (((int)(playerGroup[((int)(ii))].myBet)) > 0) {
+						this.potAmount = ((int)(((int)(this.potAmount)) + ((int)(playerGroup[((int)(ii))].myBet))));
+						playerGroup[((int)(ii))].myBet = ((int)(0));
+					}
+				}
+			}
+			ii = ((int)(0));
+			// Runs after addPlayer, so this round's bettors are checked too.
+			for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); ii++) {
+				if (((int)(this.players[((int)(ii))].myBalance)) == 0) {
+					playerOutOfMoney = true;
+					totalBet = ((int)(((int)(totalBet)) + ((int)(this.players[((int)(ii))].myBet))));
+				}
+				if (((int)(this.players[((int)(ii))].myBalance)) == 0) playerOutOfMoney = true;
+			}
+			ii = ((int)(0));
+			// Called for every seat in the group, whether it bet or not.
+			for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(playerGroup))); ii++) playerGroup[((int)(ii))].giveMoneyToPot();
+			this.updatePotStats();
+			this.chipAttractor.setAmount((int)(this.potAmount));
+			this.chipAttractor.Attract();
+			return playerOutOfMoney;
+		}
+	}
+	/// <summary>
+	/// Adds a seat to the front of players unless it is already present by reference, so a seat
+	/// betting in several rounds is listed once.
+	/// </summary>
+	public virtual void addPlayer(SeatAvatar playa) {
+		bool front = true;
+		int kk = ((int)(0));
+		for (kk = 0;(kk) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
+			if (((UnityEngine.Object)(this.players[((int)(kk))])) == ((UnityEngine.Object)(playa))) return;
+		}
+		UnityScript.Lang.Array result = new UnityScript.Lang.Array();
+		if (((bool)(front))) result.Push(playa);
+		for (kk = 0;(kk) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
+			result.Push(this.players[((int)(kk))]);
+		}
+		this.players = ((SeatAvatar[])(result.ToBuiltin( typeof( SeatAvatar ) )));
+	}
+	public virtual void ShowAmount(int amt) {
+		UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("pot avatar showing ", (object)(amt))));
+	}
+	public virtual void Go() {
+		UnityEngine.MonoBehaviour.print((object)(((string)("Go!"))));
+	}
+	public new virtual void Main() {
+	}
+}

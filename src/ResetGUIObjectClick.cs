@@ -1,0 +1,58 @@
+using System;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+/// <summary>
+/// On release over this texture, clears the command text and resets the tint of every
+/// "Respawn"-tagged square.
+/// </summary>
+[Serializable]
+public class ResetGUIObjectClick : UnityEngine.MonoBehaviour{
+	public UnityEngine.GUIText myLabel;
+	public UnityEngine.GameObject commandString;
+	public UnityEngine.GUIText commandStringText;
+	public UnityEngine.GUITexture me;
+	/// <summary>
+	/// A "CommandString" object with a GUIText must exist or Start throws.
+	/// </summary>
+	public new virtual void Start() {
+		this.me = ((UnityEngine.GUITexture)(((UnityEngine.Component)(((UnityEngine.Component)(this)).transform)).GetComponent( "GUITexture" )));
+		this.commandString = UnityEngine.GameObject.Find( "CommandString" );
+		this.commandStringText = ((UnityEngine.GUIText)(this.commandString.GetComponent( "GUIText" )));
+	}
+	public new virtual void Update() {
+		if (((bool)(this.me)) && ((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))  && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
+			this.OnMouseUp();
+		}
+	}
+	public virtual void OnMouseUp() {
+		UnityEngine.MonoBehaviour.print((object)(this.gameObject.name));
+		this.commandStringText.text = string.Empty;
+		UnityEngine.GameObject[] respawns = null;
+		// Every object tagged "Respawn" must carry a GUITexture. Each one is set to mid grey at
+		// full alpha.
+		respawns = UnityEngine.GameObject.FindGameObjectsWithTag( "Respawn" );
+		for (int ii = 0;(ii) < ((int)(UnityScript.Lang.Extensions.get_length(respawns))); ii++) {
+			UnityEngine.GameObject aSquare = respawns[((int)(ii))];
+			UnityEngine.GUITexture gt = ((UnityEngine.GUITexture)(aSquare.GetComponent( "GUITexture" )));
+			gt.color = new UnityEngine.Color((float)(0.5f), (float)(0.5f), (float)(0.5f), (float)(1));
+		}
+	}
+	/// <summary>
+	/// Accepts only plain decimal text for codes 65 to 122, except 92. "65" gives "A", while "065",
+	/// "+65" or "123" give "0" and log an error.
+	/// </summary>
+	public virtual string numToChar(string num) {
+		string myChar = null;
+		int code = ((int)(0));
+		if (int.TryParse(num, out code) && ((string)(code.ToString())) == ((string)(num)) && ((int)(code)) >= 65 && ((int)(code)) <= 122 && ((int)(code)) != 92) {
+			myChar = ((char)(code)).ToString();
+		} else {
+			myChar = "0";
+			UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("Error says num is ", num)));
+		}
+		return myChar;
+	}
+	public new virtual void Main() {
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SM_animSpeedRandomizer : MonoBehaviour
+{
+    public float minSpeed;
+    public float maxSpeed;
+
+    public SM_animSpeedRandomizer()
+    {
+        minSpeed = 0.7f;
+        maxSpeed = 1.5f;
+    }
+
+    public virtual void Start()
+    {
+        // Requires an Animation component with a default clip assigned.
+        animation[animation.clip.name].speed = UnityEngine.Random.Range(minSpeed, maxSpeed);
+    }
+}
