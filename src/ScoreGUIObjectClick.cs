@@ -28,9 +28,8 @@ public NewCardScoring cardScoreThing;
 				command += "-";
 		}
 		var score = cardScoreThing.cardscore(command);
-		// The first character of the score string is read as its numeric value, so it must be a
-		// digit.
-		var scoreValue = System.Convert.ToInt32(score.Substring(0,1));
+		// The score is the character code of the score string's first character, the class letter.
+		var scoreValue = System.Convert.ToInt32(score.Substring(0,1)[0]);
 		print("Score is "+scoreValue);
 		scoreStringText.text = score;
 	}

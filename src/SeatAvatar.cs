@@ -1129,6 +1129,13 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         Invoke("resetName", 1.0f);
     }
     /// <summary>
+    /// Puts the bet board back to the plain name and balance, as at the start of a round.
+    /// </summary>
+    public virtual void  resetName()
+    {
+        superUpdateInfo(string.Empty);
+    }
+    /// <summary>
     /// Opening can never exceed the balance. The whole bet replaces myBet rather than adding to it.
     /// </summary>
     public virtual void  open(int betAmount)

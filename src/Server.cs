@@ -2443,15 +2443,14 @@ public partial class Server : MonoBehaviour
 	{
 		float high = highcard(a,b,c,d,e);
 		// The count is over all ten card pairs, not pair groups: one pair gives 1, two pair 2,
-		// trips 3, four of a kind 6. A full house also gives 4 (3 + 1), so the "== 4" branch below
-		// catches full houses before fullhouse() is reached.
+		// trips 3, four of a kind 6. A full house gives 4 (3 + 1) and is left to fullhouse().
 		float numPairs = pairs(a,b,c,d,e);
 		float returnValue = 0;
 		if (royalflush(a,b,c,d,e) != 0)
 			returnValue = 118;
 		else if (straightflush(a,b,c,d,e) != 0)
 			returnValue = 117;
-		else if (numPairs == 4)
+		else if (numPairs == 6)
 			returnValue = 116;
 		else if (fullhouse(a.x,b.x,c.x,d.x,e.x) != 0)
 			returnValue = 115;
@@ -2474,12 +2473,13 @@ public partial class Server : MonoBehaviour
 	{
 		string high = highcardDescription(a,b,c,d,e);
 		float numPairs = pairs(a,b,c,d,e);
+		Vector3 pairCard = numclones(a.x,b.x,c.x,d.x,e.x) != 0 ? a : numclones(b.x,a.x,c.x,d.x,e.x) != 0 ? b : numclones(c.x,a.x,b.x,d.x,e.x) != 0 ? c : d;
 		string returnValue = "";
 		if (royalflush(a,b,c,d,e) != 0)
 			returnValue = "Royal Flush";
 		else if (straightflush(a,b,c,d,e) != 0)
 			returnValue = "Straight Flush";
-		else if (numPairs == 4)
+		else if (numPairs == 6)
 			returnValue = "Four of a Kind";
 		else if (fullhouse(a.x,b.x,c.x,d.x,e.x) != 0)
 			returnValue = "Full House";
@@ -2492,7 +2492,7 @@ public partial class Server : MonoBehaviour
 		else if (numPairs == 2)
 			returnValue = "Two Pair";
 		else if (numPairs == 1)
-			returnValue = "a Pair of " + high + "s";
+			returnValue = "a Pair of " + highcardDescription(pairCard,pairCard,pairCard,pairCard,pairCard) + "s";
 		else
 			returnValue = "High card " + high;
 		return(returnValue);
@@ -2594,18 +2594,16 @@ public partial class Server : MonoBehaviour
 		float clones = numclones(a,b,c,d,e);
 		if (clones == 2)
 			{
-			// With a in the triple, the other rank must show up three times when counted against
-			// b..e (its own place plus two more), e.g. 5,5,5,9,9 gives other 9 and
-			// numclones(9,5,5,9,9) = 3... wait 9 vs b..e is 2; the shown counts are what the code
-			// keeps.
-			other = firstnotthis(a,b,c,d,e);
-			if (numclones(other,b,c,d,e) == 3)
-				returnValue = 1;
-			}
-		else if (clones == 3)
-			{
+			// With a in the triple, the other rank shows up twice among b..e, e.g. 5,5,5,9,9 gives
+			// other 9 and numclones(9,5,5,9,9) = 2; with a in the pair it shows up three times.
 			other = firstnotthis(a,b,c,d,e);
 			if (numclones(other,b,c,d,e) == 2)
+				returnValue = 1;
+			}
+		else if (clones == 1)
+			{
+			other = firstnotthis(a,b,c,d,e);
+			if (numclones(other,b,c,d,e) == 3)
 				returnValue = 1;
 			}
 		return(returnValue);

@@ -273,7 +273,7 @@ pairs1 = this.pairs(a, b, c, d, e);
 		else if (this.straightflush(a, b, c, d, e) != 0) {
 			score = 117f;
 		}
-		else if (pairs1 == 4) {
+		else if (pairs1 == 6) {
 			score = 116f;
 		}
 		else if (this.fullhouse(a.x, b.x, c.x, d.x, e.x) != 0) {
@@ -311,13 +311,14 @@ float pairs1 = 0f;
 string output = String.Empty;
 HighCardDesciption = this.highcardDescription(a, b, c, d, e);
 pairs1 = this.pairs(a, b, c, d, e);
+Vector3 pairCard = this.numclones(a.x, b.x, c.x, d.x, e.x) != 0 ? a : this.numclones(b.x, a.x, c.x, d.x, e.x) != 0 ? b : this.numclones(c.x, a.x, b.x, d.x, e.x) != 0 ? c : d;
 		if (this.royalflush(a, b, c, d, e) != 0) {
 			output = "Royal Flush";
 		}
 		else if (this.straightflush(a, b, c, d, e) != 0) {
 			output = "Straight Flush";
 		}
-		else if (pairs1 == 4) {
+		else if (pairs1 == 6) {
 			output = "Four of a Kind";
 		}
 		else if (this.fullhouse(a.x, b.x, c.x, d.x, e.x) != 0) {
@@ -336,9 +337,8 @@ pairs1 = this.pairs(a, b, c, d, e);
 			output = "Two Pair";
 		}
 		else if (pairs1 == 1) {
-			// For a pair, the word comes from the highest card in the hand, not from the paired
-			// rank.
-			output = "a Pair of " + HighCardDesciption + "s";
+			// For a pair, the word comes from the paired card, not from the highest card.
+			output = "a Pair of " + this.highcardDescription(pairCard, pairCard, pairCard, pairCard, pairCard) + "s";
 		}
 		else {
 			output = "High card " + HighCardDesciption;
@@ -656,13 +656,13 @@ float xtra = 0f;
 xtra = this.numclones(a, b, c, d, e);
 if (xtra == 2) {
 newcard = this.firstnotthis(a, b, c, d, e);
-if (this.numclones(newcard, b, c, d, e) == 3) {
+if (this.numclones(newcard, b, c, d, e) == 2) {
 output = 1f;
 }
 }
-else if (xtra == 3) {
+else if (xtra == 1) {
 newcard = this.firstnotthis(a, b, c, d, e);
-if (this.numclones(newcard, b, c, d, e) == 2) {
+if (this.numclones(newcard, b, c, d, e) == 3) {
 output = 1f;
 }
 }

@@ -1,0 +1,5 @@
+public static partial class Scenes
+{
+	static void BuildMenu() { }
+	static void BuildRegister() { }
+}
