@@ -7,7 +7,8 @@ public class standButtonScript : MonoBehaviour
     public blackjackengine engine;
 
     /// <summary>
-    /// The coroutine belongs to this button and stops if the button is disabled.
+    /// The coroutine runs on the engine: stand hides this button at once, which would stop a
+    /// coroutine of its own.
     /// </summary>
-    public virtual void xMouseDown() => StartCoroutine(engine.stand());
+    public virtual void xMouseDown() => engine.StartCoroutine(engine.stand());
 }

@@ -208,6 +208,11 @@ namespace UnityEngine
 		public Rect pixelInset;
 		public Texture texture;
 
-		public override bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
+		// The inset is placed at the object's position in viewport units (0..1 across the screen), as in Unity.
+		public override bool HitTest(Vector3 screenPosition)
+		{
+			Vector3 at = transform.position;
+			return pixelInset.Contains(new Vector3(screenPosition.x - at.x * Screen.width, screenPosition.y - at.y * Screen.height, 0f));
+		}
 	}
 }

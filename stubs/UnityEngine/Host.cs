@@ -289,6 +289,12 @@ namespace UnityEngine
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			Coroutine co = new Coroutine { routine = routine };
+			if (!owner.owner.activeInHierarchy)
+			{
+				Print("[error] Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				co.done = true;
+				return co;
+			}
 			Step(owner, co);
 			if (!co.done) owner.coroutines.Add(co);
 			return co;

@@ -162,11 +162,22 @@ namespace UnityEngine
 
 		public bool active { get { return activeSelfValue; } set { SetActive(value); } }
 
-		public void SetActive(bool value) { activeSelfValue = value; }
+		// Deactivating an object stops the coroutines below it, as in Unity.
+		public void SetActive(bool value)
+		{
+			activeSelfValue = value;
+			if (!value) StopCoroutinesBelow();
+		}
+
+		private void StopCoroutinesBelow()
+		{
+			foreach (Component c in components) if (c is MonoBehaviour) ((MonoBehaviour)c).coroutines.Clear();
+			foreach (Transform child in transform) child.gameObject.StopCoroutinesBelow();
+		}
 
 		public void SetActiveRecursively(bool value)
 		{
-			activeSelfValue = value;
+			SetActive(value);
 			foreach (Transform child in transform) child.gameObject.SetActiveRecursively(value);
 		}
 
