@@ -54,7 +54,8 @@ public static class GameConsole
 	{
 		GameObject target = Named(name);
 		Vector3? point = null;
-		if (target != null && target.guiTexture != null) point = target.guiTexture.pixelInset.center;
+		if (target != null && target.guiTexture != null)
+			point = (Vector3)target.guiTexture.pixelInset.center + Vector3.Scale(target.transform.position, new Vector3(Screen.width, Screen.height, 0f));
 		else if (target != null && Camera.main != null) point = Camera.main.WorldToScreenPoint(target.transform.position);
 		else
 			foreach (var button in Host.ButtonsShown.Where(b => b.Value == name))

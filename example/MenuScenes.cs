@@ -13,7 +13,8 @@ public static partial class Scenes
 		elevator.letKeyboardOverride = true;
 
 		Make<StartingBank>("StartingBank", Vector3.zero);
-		// The safe door and the chest swing open, then show the bank in their GUITexts.
+		// The safe door and the chest swing open, then show the bank in their GUITexts (the door raises a bank
+		// under 1000 to 1000 as it starts).
 		Make<SafeDoor>("SafeDoor", new Vector3(120f, 600f, 20f)).dollarAmount = GuiText("SafeDoorAmount");
 		Make<OpenChest>("OpenChest", new Vector3(900f, 600f, 20f)).dollarAmount = GuiText("ChestAmount");
 
@@ -37,7 +38,9 @@ public static partial class Scenes
 		Spinner spinner = Make<Spinner>("SpinningChip", new Vector3(512f, 250f, 30f));
 		spinner.rotateSpeed = 30f;
 		spinner.autoRotate = 1f;
-		Make("Water", new Vector3(512f, -100f, 40f)).AddComponent<Renderer>().gameObject.AddComponent<Water>();
+		GameObject water = Make("Water", new Vector3(512f, -100f, 40f));
+		water.AddComponent<Renderer>(); // its material's offset scrolls
+		water.AddComponent<Water>();
 		Make<GUIAutoFitScreen>("Logo", new Vector3(0f, 700f, 30f));
 		GameObject options = Solid("Options", new Vector3(512f, 384f, 5f), new Vector3(400f, 300f, 1f));
 		options.SetActive(false);

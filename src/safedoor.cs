@@ -17,11 +17,11 @@ public GameObject backdrop;
 
 	// Use this for initialization
 	public void Start () {
-		// New or low balances are raised to 1000 and saved, so the key always holds at least 1000
+		// New or low balances are raised to 500 and saved, so the key always holds at least 500
 		// before the door opens.
 		int startMoney = 	PlayerPrefs.GetInt("Bank",0);
-		if (startMoney < 1000) {
-			startMoney = 1000;
+		if (startMoney < 500) {
+			startMoney = 500;
 			PlayerPrefs.SetInt("Bank",startMoney);	
 		}
 

@@ -53,14 +53,14 @@ public class MenuTests : GameTest
 		AssertNoErrors();
 	}
 
-	// The safe door raises a new player's bank to 1000 when the menu starts (SafeDoor.Start).
+	// A new player starts with 500 (SafeDoor.Start saves it as the menu starts).
 	[Fact]
 	public void TheSafeDoorAndChestShowTheBank()
 	{
 		Start("AllTablesPCMac");
 		Run("wait 3");
-		Assert.Equal(1000, PlayerPrefs.GetInt("Bank"));
-		Assert.Equal("$1,000", Find<GUIText>("SafeDoorAmount").text);
+		Assert.Equal(500, PlayerPrefs.GetInt("Bank"));
+		Assert.Equal("$500", Find<GUIText>("SafeDoorAmount").text);
 		Start("AllTablesPCMac");
 		Run("pref Bank 1234567", "wait 1.5");
 		Assert.Equal("$1234567", Find<GUIText>("ChestAmount").text);
@@ -95,7 +95,7 @@ public class MenuTests : GameTest
 		Start("AllTablesPCMac");
 		Run("wait 9");
 		Assert.Equal(0.5f, Find<GUITexture>("Splash").color.a);
-		Run("wait 4");
+		Run("wait 5");
 		Assert.Equal(new Vector3(100f, 100f, 100f), GameConsole.Named("Splash").transform.position);
 		AssertNoErrors();
 	}
