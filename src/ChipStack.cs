@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Shows an amount as a pile of chip objects cloned from chipPrefab, largest denomination at the
 /// bottom, stacked upward from this object's position. Chips are named after their value (e.g.
-/// "Chip 25") and tinted per value when the prefab has a Renderer. CardAttractor pushes the chips
-/// through their Rigidbody, so the prefab needs one.
+/// "Chip 25") and tinted per value when the prefab has a Renderer. Each chip has a Rigidbody for
+/// CardAttractor to push (a kinematic one is added when the prefab has none).
 /// </summary>
 [System.Serializable]
 public class ChipStack : MonoBehaviour
@@ -141,6 +141,9 @@ public class ChipStack : MonoBehaviour
 		chip.tag = tagName;
 		if (chip.renderer)
 			chip.renderer.material.color = colours[d];
+		// CardAttractor pushes chips through their Rigidbody; a resting one keeps its place.
+		if (!chip.transform.rigidbody)
+			chip.AddComponent<Rigidbody>().isKinematic = true;
 		return chip;
 	}
 }

@@ -196,8 +196,8 @@ UnityEngine.Vector3 position;
 			object payoutEntry = playersWithBestHand[((int)(kk))];
 			if(!(payoutEntry is SeatAvatar)) payoutEntry = RuntimeServices.Coerce(payoutEntry, typeof(SeatAvatar));
 			myWinningPlayer = (SeatAvatar)payoutEntry;
-			// Seat 1 is the one treated as the human player for the mascot reaction.
-			if (((int)(myWinningPlayer.mySeat)) == 1) {
+			// Seat 2, the player's, is the one treated as the human player for the mascot reaction.
+			if (((int)(myWinningPlayer.mySeat)) == 2) {
 				humanwon = true;
 			}
 			{
@@ -222,7 +222,7 @@ UnityEngine.Vector3 position;
 			if (((bool)(this.gameInfo))) this.gameInfo.text = messageToDealer;
 		}
 		if (((bool)(this.simon))) {
-			// Any result without seat 1 among the winners counts as a loss for the mascot,
+			// Any result without seat 2 among the winners counts as a loss for the mascot,
 			// including a pot with no winners.
 			if (((bool)(!humanwon))) {
 				this.simon.lose();
