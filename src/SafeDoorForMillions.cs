@@ -122,16 +122,13 @@ if(Input.GetKeyDown("up"))
 		if (removed >0) {
 		
 			// Rebuilds the sub-million remainder from the original amount, e.g. 1,230,000 gives
-			// 230000.
-			var last = 1000000-(Mathf.Ceil(num)*1000000 -abs);
-			var lastString = last + "";
+			// 230000, padded to six digits (2,000,000 gives 000000).
+			var last = abs - Mathf.Floor(num)*1000000;
+			var lastString = (last + "").PadLeft(6, '0');
 		for (j = 0; j<Mathf.Floor((lastString.Length - (1 + j))/3); j++)
 		{
 				lastString = lastString.Substring(0,lastString.Length - (4 * j + 3)) + ',' +  lastString.Substring(lastString.Length - (4 * j + 3));
 		}
-		// Pads the remainder to six digits when it falls below 100000.
-		if (last <100000)
-			lastString = "0" + lastString;
 				
 		output += "," +lastString;
 			

@@ -90,6 +90,7 @@ public class ScoringTests : GameTest
 		SafeDoorForMillions door = Find<SafeDoorForMillions>("SafeDoor");
 		Assert.Equal("$1,230,000", door.formatCurrency(1230000));
 		Assert.Equal("$3,040,000", door.formatCurrency(3040000));
+		Assert.Equal("$2,000,000", door.formatCurrency(2000000)); // a whole million
 		Assert.Equal("$990,000", door.formatCurrency(990000));
 	}
 }
