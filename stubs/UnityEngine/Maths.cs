@@ -58,7 +58,7 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
 		public override string ToString() { return "(" + F(x) + ", " + F(y) + ", " + F(z) + ")"; }
-		internal static string F(float f) { return f.ToString("0.0##", CultureInfo.InvariantCulture); }
+		internal static string F(float f) { return ((float)Math.Round(f, 3) + 0f).ToString("0.0##", CultureInfo.InvariantCulture); }
 	}
 
 	public struct Vector2
