@@ -74,17 +74,20 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
+		// Text the player sees: each change is printed as "[text] <object>: <text>".
+		internal static string Shown(Component where, string before, string value)
+		{
+			string next = value ?? "";
+			if (next != before) Host.Print("[text] " + where.name + ": " + next);
+			return next;
+		}
+
 		private string shownText = "";
 
 		public string text
 		{
 			get { return shownText; }
-			set
-			{
-				string next = value ?? "";
-				if (next != shownText) Host.Print("[text] " + name + ": " + next);
-				shownText = next;
-			}
+			set { shownText = Shown(this, shownText, value); }
 		}
 	}
 
@@ -193,12 +196,7 @@ namespace UnityEngine
 		public string text
 		{
 			get { return shownText; }
-			set
-			{
-				string next = value ?? "";
-				if (next != shownText) Host.Print("[text] " + name + ": " + next);
-				shownText = next;
-			}
+			set { shownText = TextMesh.Shown(this, shownText, value); }
 		}
 	}
 
