@@ -22,6 +22,10 @@ public partial class Server
 		if (fields.Length > 2)
 			bankAfter = fields[2];
 		int bet = UnityScript.Lang.UnityBuiltins.parseInt(amount);
+		if (command == "B" || (command == "E" && bet > maxBet))	// a bet or a raise: those who checked must act again
+			for (int _i = 0; _i < players.Length; _i++)
+				if (players[_i])
+					players[_i].didCheck = false;
 
 		if (command == "A")		// blind: the first is the small blind, the second the big blind
 			{
@@ -35,9 +39,9 @@ public partial class Server
 			{
 			openThis(playerseat, amount, bankAfter);
 			}
-		else if (command == "C")	// check
+		else if (command == "C")	// check: the round may close on it once every seat with chips has checked
 			{
-			justchecked = true;
+			justchecked = checkedOut(gameID);
 			}
 		else if (command == "E")	// raise
 			{

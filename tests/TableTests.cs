@@ -170,7 +170,7 @@ public class TableTests : GameTest
 	{
 		Table(prefs: HeadsUp(50000));
 		var moves = new System.Collections.Generic.HashSet<string>();
-		for (int i = 0; i < 120 && !Output.Contains("won $10 with Straight"); i++)
+		for (int i = 0; i < 120 && !Output.Contains("won $60 with Straight"); i++)
 		{
 			Run(Calling.Prepend("wait 1").ToArray());
 			moves.Add(Find<Animation>("Simon").playing);
@@ -307,16 +307,44 @@ public class TableTests : GameTest
 		Assert.Equal(1, server.allInCount);
 	}
 
-	[Fact]
-	public void ACheckWithNothingBetClosesTheRound()
+	// On the flop with nothing bet: only the player (seat 2) and the dealer (seat 5) still in.
+	static Server OnTheFlop()
 	{
 		Server server = Seated();
-		server.theRound = 2;
-		server.handleFirstBet(1);
-		Assert.Equal(2, server.theRound);
-		server.clientHandleCommand("C0|0|500");
-		server.handleFirstBet(1);
-		Assert.Equal(3, server.theRound);
+		foreach (SeatAvatar seat in Seats) seat.myStatus = seat.mySeat == 2 || seat.mySeat == 5 ? 1 : 0;
+		server.dealer = 5;
+		server.theRound = 4;
+		server.hResetWhoGoesFirst(1);
+		return server;
+	}
+
+	[Fact]
+	public void TheDealerActsAfterTheOthersCheck()
+	{
+		Server server = OnTheFlop();
+		Seat(2).check();
+		server.handleSecondBet(1);
+		Assert.Equal(4, server.theRound);
+		Assert.False(server.gatheringMoney);
+		Assert.Equal(5, server.pf);
+		Seat(5).delayCheck();
+		server.handleSecondBet(1);
+		Assert.True(server.gatheringMoney);
+	}
+
+	[Fact]
+	public void AnAllInOpenAfterACheckIsAnsweredByThePlayerWhoChecked()
+	{
+		Server server = OnTheFlop();
+		Seat(2).check();
+		Seat(5).open(500);
+		Assert.Equal(0, Seat(5).myBalance);
+		server.handleSecondBet(1);
+		Assert.False(server.gatheringMoney);
+		Assert.Equal(2, server.pf);
+		Seat(2).call(500);
+		server.handleSecondBet(1);
+		Assert.True(server.gatheringMoney);
 	}
 
 	[Fact]
