@@ -7,7 +7,7 @@ public static partial class Scenes
 {
 	static void BuildBlackjack()
 	{
-		MakeCamera("Main Camera", new Vector3(0f, 0f, -10f)).gameObject.AddComponent<OnTouchDown>();
+		Make<Camera>("Main Camera", new Vector3(0f, 0f, -10f)).gameObject.AddComponent<OnTouchDown>();
 		Make(" Deck", new Vector3(-8f, 5f, 0f));
 		blackjackengine engine = Make<blackjackengine>("Blackjack", Vector3.zero);
 

@@ -13,7 +13,7 @@ public static partial class Scenes
 	static void BuildMemoryTable(Func<GameObject, Component> addDistributor)
 	{
 		// The camera looks along +z at the cards, laid out 13 by 4 in the x-y plane ("Card0".."Card51").
-		GameObject camera = MakeCamera("Main Camera", new Vector3(0f, 0f, -10f)).gameObject;
+		GameObject camera = Make<Camera>("Main Camera", new Vector3(0f, 0f, -10f)).gameObject;
 		Make(" Deck", new Vector3(0f, 12f, 0f)); // above the cards, where they wait and where matched ones go
 		for (int i = 0; i < 52; i++)
 			Card("Card" + i, new Vector3((i % 13 - 6) * 3f, (i / 13 - 1.5f) * 4f, 0f), null, "Card");

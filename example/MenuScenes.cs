@@ -6,7 +6,7 @@ public static partial class Scenes
 {
 	static void BuildMenu()
 	{
-		GameObject rig = MakeCamera("Main Camera", new Vector3(512f, 2f, -10f)).gameObject;
+		GameObject rig = Make<Camera>("Main Camera", new Vector3(512f, 2f, -10f)).gameObject;
 		rig.AddComponent<OnTouchDown>();
 		Elevator elevator = rig.AddComponent<Elevator>();
 		elevator.rotateSpeed = 5f;
@@ -14,7 +14,7 @@ public static partial class Scenes
 
 		Make<StartingBank>("StartingBank", Vector3.zero);
 		// The safe door and the chest swing open, then show the bank in their GUITexts (the door raises a bank
-		// under 1000 to 1000 as it starts).
+		// under 500 to 500 as it starts).
 		Make<SafeDoor>("SafeDoor", new Vector3(120f, 600f, 20f)).dollarAmount = GuiText("SafeDoorAmount");
 		Make<OpenChest>("OpenChest", new Vector3(900f, 600f, 20f)).dollarAmount = GuiText("ChestAmount");
 

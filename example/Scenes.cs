@@ -15,7 +15,7 @@ public static partial class Scenes
 		switch (level)
 		{
 			case "AllTablesPCMac": BuildMenu(); break;
-			case "Table4": case "Table13": BuildTable(level); break;
+			case "Table4": case "Table13": HoldemTable(level); break;
 			case "Blackjack": BuildBlackjack(); break;
 			case "Pairs": BuildPairs(); break;
 			case "Fours": BuildFours(); break;
@@ -52,37 +52,28 @@ public static partial class Scenes
 		return go;
 	}
 
-	public static TextMesh Text(string name, Vector3 position, GameObject parent = null, string text = "")
+	public static TextMesh Text(string name, Vector3 position, GameObject parent = null)
 	{
-		TextMesh mesh = Make<TextMesh>(name, position, parent);
-		mesh.text = text;
-		return mesh;
+		return Make<TextMesh>(name, position, parent);
 	}
 
-	public static GUIText GuiText(string name, string text = "")
+	public static GUIText GuiText(string name)
 	{
-		GUIText label = Make<GUIText>(name, Vector3.zero);
-		label.text = text;
-		return label;
+		return Make<GUIText>(name, Vector3.zero);
 	}
 
 	// A screen button or picture: a GUITexture over the given screen pixels (origin bottom left).
-	public static GUITexture Picture(string name, float x, float y, float width, float height, GameObject parent = null)
+	public static GUITexture Picture(string name, float x, float y, float width, float height)
 	{
-		GUITexture picture = Make<GUITexture>(name, Vector3.zero, parent);
+		GUITexture picture = Make<GUITexture>(name, Vector3.zero);
 		picture.pixelInset = new Rect(x, y, width, height);
 		picture.texture = (Texture)Resources.Load(name);
 		return picture;
 	}
 
-	public static AudioSource Sound(string name, GameObject parent = null)
+	public static AudioSource Sound(string name)
 	{
-		return Make<AudioSource>(name, Vector3.zero, parent);
-	}
-
-	public static Camera MakeCamera(string name, Vector3 position)
-	{
-		return Make<Camera>(name, position);
+		return Make<AudioSource>(name, Vector3.zero);
 	}
 
 	// Keeps a built tree out of the scene, as a template for Instantiate.

@@ -7,8 +7,6 @@ using UnityEngine;
 // CardBrain is the same table plus the debugging brain over its seats.
 public static partial class Scenes
 {
-	static void BuildTable(string level) { HoldemTable(level); }
-
 	static void BuildCardBrain()
 	{
 		Server server = HoldemTable("Table4");

@@ -4,8 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Shows an amount as a pile of chip objects cloned from chipPrefab, largest denomination at the
 /// bottom, stacked upward from this object's position. Chips are named after their value (e.g.
-/// "Chip 25") and tinted per value when the prefab has a Renderer. Each chip has a Rigidbody for
-/// CardAttractor to push (a kinematic one is added when the prefab has none).
+/// "Chip 25"). Each chip has the prefab's Rigidbody, for CardAttractor to push.
 /// </summary>
 [System.Serializable]
 public class ChipStack : MonoBehaviour
@@ -14,9 +13,8 @@ public class ChipStack : MonoBehaviour
 	public GameObject shadow; // hidden by hideShadow, may be empty
 	public float chipHeight = 0.1f; // rise from one chip to the next
 
-	// The blackjack chips' denominations and their tints.
+	// The blackjack chips' denominations.
 	static int[] values = { 100000, 10000, 1000, 100, 25, 5, 1 };
-	static Color[] colours = { new Color(0.5f, 0f, 0.5f), Color.blue, new Color(1f, 0.8f, 0f), Color.black, Color.green, Color.red, Color.white };
 
 	List<GameObject> chips = new List<GameObject>(); // chips piled here, raining ones included
 	List<GameObject> falling = new List<GameObject>(); // raining chips still in the air
@@ -121,8 +119,8 @@ public class ChipStack : MonoBehaviour
 		}
 	}
 
-	// Puts chips for amount at 'at', starting 'count' chips up; returns the new count.
-	int pile(int amount, Vector3 at, int count, string tagName, List<GameObject> into)
+	// Puts chips for amount at 'at', starting 'count' chips up.
+	void pile(int amount, Vector3 at, int count, string tagName, List<GameObject> into)
 	{
 		for (int d = 0; d < values.Length; d++)
 			for (; amount >= values[d]; amount -= values[d])
@@ -131,7 +129,6 @@ public class ChipStack : MonoBehaviour
 				if (into != null)
 					into.Add(chip);
 			}
-		return count;
 	}
 
 	GameObject makeChip(int d, Vector3 at, string tagName)
@@ -139,11 +136,6 @@ public class ChipStack : MonoBehaviour
 		GameObject chip = (GameObject)Instantiate(chipPrefab, at, chipPrefab.transform.rotation);
 		chip.name = chipPrefab.name + " " + values[d];
 		chip.tag = tagName;
-		if (chip.renderer)
-			chip.renderer.material.color = colours[d];
-		// CardAttractor pushes chips through their Rigidbody; a resting one keeps its place.
-		if (!chip.transform.rigidbody)
-			chip.AddComponent<Rigidbody>().isKinematic = true;
 		return chip;
 	}
 }

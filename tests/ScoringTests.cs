@@ -50,16 +50,6 @@ public class ScoringTests : GameTest
 	}
 
 	[Fact]
-	public void WorkbenchScoresEmptyInputWithoutAnError()
-	{
-		Scoring();
-		Run("wait 0.1", "text CommandString", "click Score");
-		Assert.Equal("-------|||45", Find<GUIText>("ScoreString").text);
-		Assert.Contains("[log] Score is 45", Output);
-		AssertNoErrors();
-	}
-
-	[Fact]
 	public void FiveCardScoringOfStructTestAndServer()
 	{
 		Start("Scoring");

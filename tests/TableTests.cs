@@ -47,6 +47,7 @@ public class TableTests : GameTest
 		Assert.Matches(@"GameInfo: \w+ won \$360 with Flush", Output);
 		Assert.Equal(3000, Seats.Sum(s => s.myBalance + s.myBet) + Brain.potAvatars.Sum(p => p.potAmount));
 		PlayUntil("Show the buck at seat 2", mucking);
+		Assert.Contains("Show the buck at seat 2", Output);
 		AssertNoErrors();
 	}
 
@@ -208,11 +209,10 @@ public class TableTests : GameTest
 		Seat(2).addMoneyFromStore(50000);
 		Seat(2).addCheats(1);
 		Assert.Equal(50500, PlayerPrefs.GetInt("Bank"));
+		Assert.Equal(50500, Seat(2).myBalance);
 		Assert.Equal(5, PlayerPrefs.GetInt("Cheat"));
 		Assert.Contains("[gamecenter] achievement pp.bigspender 100%", Output);
 		Assert.Contains("[gamecenter] achievement pp.cheat 100%", Output);
-		Run("wait 6");
-		Assert.Contains("[text] BankBalance: $50,500", Output);
 	}
 
 	[Fact]

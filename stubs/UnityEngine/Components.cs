@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int width = 64, height = 64;
 	}
 
 	public class Texture2D : Texture
@@ -26,10 +25,6 @@ namespace UnityEngine
 	}
 
 	public class AnimationClip : Object
-	{
-	}
-
-	public class AudioClip : Object
 	{
 	}
 
@@ -55,7 +50,6 @@ namespace UnityEngine
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
 
 		public void SetFloat(string property, float value) { floats[property] = value; }
-		public float GetFloat(string property) { float f; return floats.TryGetValue(property, out f) ? f : 0f; }
 		public void SetColor(string property, Color value) { colors[property] = value; }
 		public Color GetColor(string property) { Color c; return colors.TryGetValue(property, out c) ? c : Color.white; }
 		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
@@ -68,7 +62,6 @@ namespace UnityEngine
 		private Material[] materialList = { new Material() };
 
 		public Material material { get { return materialList[0]; } set { materialList[0] = value; } }
-		public Material sharedMaterial { get { return materialList[0]; } set { materialList[0] = value; } }
 		public Material[] materials { get { return materialList; } set { materialList = value; } }
 	}
 
@@ -102,21 +95,15 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public bool useGravity = true;
 		public Vector3 velocity;
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float pitch = 1f;
-		public float volume = 1f;
 		public int timesPlayed;
 
-		public bool isPlaying { get { return timesPlayed > 0; } }
-
 		public void Play() { timesPlayed++; }
-		public void Stop() { }
 	}
 
 	public class AnimationState
@@ -148,8 +135,6 @@ namespace UnityEngine
 			states.Add(new AnimationState { name = newName, clip = newClip });
 			if (clip == null) clip = newClip;
 		}
-
-		public bool Play() { return clip != null && Play(clip.name); }
 
 		public bool Play(string animationName)
 		{
@@ -190,8 +175,6 @@ namespace UnityEngine
 	public class GUIText : GUIElement
 	{
 		private string shownText = "";
-		public Color color = Color.white;
-		public Material material = new Material();
 
 		public string text
 		{

@@ -47,10 +47,7 @@ namespace UnityEngine
 		// A fresh run: no scene, time 0, empty PlayerPrefs, no input, Random seeded.
 		public static void Reset(int seed)
 		{
-			foreach (GameObject go in objects.ToList()) DestroyNow(go);
-			objects.Clear();
-			invokes.Clear();
-			destroys.Clear();
+			ClearScene();
 			Lines.Clear();
 			PlayerPrefs.DeleteAll();
 			Time.time = 0f;
@@ -62,9 +59,7 @@ namespace UnityEngine
 			Input.keysBefore.Clear();
 			Input.mousePosition = Vector3.zero;
 			GUI.typed = "";
-			GUI.labelsShown.Clear();
 			ButtonsShown.Clear();
-			pendingLevel = null;
 			quitRequested = HasQuit = false;
 			Seed(seed);
 		}
@@ -74,6 +69,14 @@ namespace UnityEngine
 		// Ends the running scene and has the host's builder make the named one.
 		public static void Load(string level)
 		{
+			ClearScene();
+			LevelName = level;
+			Print("[level] " + level);
+			BuildLevel(level);
+		}
+
+		private static void ClearScene()
+		{
 			foreach (GameObject go in objects.ToList()) DestroyNow(go);
 			objects.Clear();
 			invokes.Clear();
@@ -81,15 +84,11 @@ namespace UnityEngine
 			GUI.labelsShown.Clear();
 			mouseTarget = null;
 			pendingLevel = null;
-			LevelName = level;
-			Print("[level] " + level);
-			BuildLevel(level);
 		}
 
 		// Keeps a GameObject tree out of the running scene, as a template for Instantiate.
 		public static void MakePrefab(GameObject root)
 		{
-			root.isPrefab = true;
 			objects.Remove(root);
 			foreach (Transform child in root.transform) MakePrefab(child.gameObject);
 		}
@@ -199,7 +198,7 @@ namespace UnityEngine
 			{
 				Rigidbody body = go.rigidbody;
 				if (body == null || body.isKinematic) continue;
-				if (body.useGravity) body.velocity = body.velocity + new Vector3(0f, -9.81f * Time.deltaTime, 0f);
+				body.velocity = body.velocity + new Vector3(0f, -9.81f * Time.deltaTime, 0f);
 				go.transform.position = go.transform.position + body.velocity * Time.deltaTime;
 			}
 		}
@@ -385,7 +384,7 @@ namespace UnityEngine
 			GameObject source = component != null ? component.gameObject : original as GameObject;
 			if (source == null)
 				return original is Material ? new Material((Material)original) : original;
-			Dictionary<Object, Object> map = new Dictionary<Object, Object>(new ReferenceComparer());
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject clone = CloneTree(source, null, map);
 			clone.name = source.name + "(Clone)";
 			foreach (var pair in map)
@@ -395,15 +394,9 @@ namespace UnityEngine
 			return component != null ? map[component] : clone;
 		}
 
-		private sealed class ReferenceComparer : IEqualityComparer<Object>
-		{
-			public bool Equals(Object a, Object b) { return ReferenceEquals(a, b); }
-			public int GetHashCode(Object o) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
-		}
-
 		private static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			GameObject clone = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			GameObject clone = new GameObject(source.name) { tag = source.tag };
 			clone.SetActive(source.activeSelf);
 			map[source] = clone;
 			map[source.transform] = clone.transform;

@@ -41,8 +41,6 @@ namespace UnityEngine
 			if (obj) Host.ScheduleDestroy(obj, delay);
 		}
 
-		public static Object Instantiate(Object original) { return Host.Instantiate(original, null, null); }
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Host.Instantiate(original, position, rotation);
@@ -66,24 +64,15 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public Renderer renderer { get { return owner.renderer; } }
-		public Collider collider { get { return owner.collider; } }
 		public Animation animation { get { return owner.animation; } }
 		public Camera camera { get { return owner.camera; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
-		public AudioSource audio { get { return owner.audio; } }
-		public GUIText guiText { get { return owner.guiText; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 
-		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-
-		// Called once when the component is added, before any inspector value is set.
-		internal virtual void Added() { }
 	}
 
 	public class Behaviour : Component
@@ -106,7 +95,6 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke() { Host.CancelInvokes(this, null); }
-		public void CancelInvoke(string methodName) { Host.CancelInvokes(this, methodName); }
 		public bool IsInvoking(string methodName) { return Host.IsInvoking(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
@@ -116,8 +104,6 @@ namespace UnityEngine
 			object routine = Host.CallMethod(this, methodName, null, true);
 			return routine is IEnumerator ? Host.StartCoroutine(this, (IEnumerator)routine) : null;
 		}
-
-		public void StopAllCoroutines() { coroutines.Clear(); }
 	}
 
 	public sealed class GameObject : Object
@@ -125,11 +111,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		private readonly Transform transformComponent;
 		private bool activeSelfValue = true;
-		internal bool isPrefab;
 		public string tag = "Untagged";
-		public int layer;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -189,7 +171,6 @@ namespace UnityEngine
 			c.owner = this;
 			Host.ApplySerializerDefaults(c);
 			components.Add(c);
-			c.Added();
 			return c;
 		}
 
@@ -217,7 +198,6 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -247,12 +227,6 @@ namespace UnityEngine
 			foreach (GameObject go in Host.ActiveObjects())
 				if (go.name == name) return go;
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
@@ -305,13 +279,7 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
@@ -323,7 +291,6 @@ namespace UnityEngine
 		}
 
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
 		public void Translate(Vector3 translation, Space relativeTo)
 		{

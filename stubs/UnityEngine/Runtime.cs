@@ -9,10 +9,8 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space,
+		Escape,
 		UpArrow, DownArrow, RightArrow, LeftArrow,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 	}
 
 	public static class Debug
@@ -39,8 +37,6 @@ namespace UnityEngine
 	{
 		internal static System.Random generator = new System.Random(0);
 
-		public static float value { get { return (float)generator.NextDouble(); } }
-
 		// Both ends can come out.
 		public static float Range(float min, float max)
 		{
@@ -65,7 +61,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !keysBefore.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && keysBefore.Contains(key); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyByName(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(KeyByName(name)); }
 
 		private static KeyCode KeyByName(string name)
 		{
@@ -73,10 +68,6 @@ namespace UnityEngine
 			{
 				case "up": return KeyCode.UpArrow;
 				case "down": return KeyCode.DownArrow;
-				case "left": return KeyCode.LeftArrow;
-				case "right": return KeyCode.RightArrow;
-				case "escape": return KeyCode.Escape;
-				case "space": return KeyCode.Space;
 				default: return (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
 			}
 		}
@@ -127,9 +118,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get { return Host.LevelName; } }
-		public static int loadedLevel { get { return Array.IndexOf(Host.Levels, Host.LevelName); } }
-
 		public static void LoadLevel(string name) { Host.pendingLevel = name; }
 		public static void LoadLevel(int index) { Host.pendingLevel = Host.Levels[index]; }
 
@@ -150,7 +138,7 @@ namespace UnityEngine
 				if (c == null || !c.enabled || !c.bounds.IntersectRay(ray, out distance)) continue;
 				if (!found || distance < hit.distance)
 				{
-					hit = new RaycastHit { collider = c, distance = distance, point = ray.GetPoint(distance) };
+					hit = new RaycastHit { collider = c, distance = distance };
 					found = true;
 				}
 			}
@@ -211,12 +199,8 @@ namespace UnityEngine
 	// No network here: a request ends at once, with no texture.
 	public sealed class WWW
 	{
-		public readonly string url;
-
-		public WWW(string url) { this.url = url; }
+		public WWW(string url) { }
 
 		public Texture2D texture { get { return null; } }
-		public bool isDone { get { return true; } }
-		public string error { get { return "no network"; } }
 	}
 }

@@ -61,7 +61,6 @@ namespace UnityScript.Lang
 		public object this[int index]
 		{
 			get { return items[index]; }
-			set { items[index] = value; }
 		}
 
 		public int Push(object value) { items.Add(value); return items.Count; }
