@@ -351,9 +351,10 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         }
     }
     /// <summary>
-    /// Shows the human player's hand name for the current round. Rounds up to 2 use no board cards,
-    /// up to 4 use three, up to 6 four and up to 8 five. Dashes pad the board to five places. The
-    /// hand name is the third "|" field of the score.
+    /// Shows the human player's hand name with the board dealt so far: no board cards before round
+    /// 4 (the flop), three from 4, four from 6 (the turn) and five from 8 (the river). From round 9
+    /// the hand is over and the name stays. Dashes pad the board to five places. The hand name is
+    /// the third "|" field of the score.
     /// </summary>
     public virtual void  updatePersonalScore()
     {
@@ -367,21 +368,21 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         mydeck = table.theDeck();
         if (table.theRound == 0)
             handScore.text = string.Empty;
-        else
+        else if (table.theRound <= 8)
         {
-            if (table.theRound <= 2)
+            if (table.theRound <= 3)
             {
                 cardscoreVAL = cardScoreThing.cardscore(myCards + "-----");
                 cardscoreARRAY = cardscoreVAL.Split(new char[] {'|'});
             }
             else
-                if (table.theRound <= 4)
+                if (table.theRound <= 5)
             {
                 cardscoreVAL = cardScoreThing.cardscore(myCards + mydeck.Substring(0, 3) + "--");
                 cardscoreARRAY = cardscoreVAL.Split(new char[] {'|'});
             }
             else
-                if (table.theRound <= 6)
+                if (table.theRound <= 7)
             {
                 cardscoreVAL = cardScoreThing.cardscore(myCards + mydeck.Substring(0, 4) + "-");
                 cardscoreARRAY = cardscoreVAL.Split(new char[] {'|'});

@@ -96,6 +96,31 @@ public class TableTests : GameTest
 	}
 
 	[Fact]
+	public void UntilTheFlopIsDealtTheHandIsNamedByThePocketCardsAlone()
+	{
+		Server server = Seated();
+		SeatAvatar player = Seat(2);
+		player.myCards = "DL"; // 5 and King
+		server.deck = "BOZ" + server.deck.Substring(3); // a pair of 3s on the flop
+		server.theRound = 3; // the pre-flop bets are in
+		player.updatePersonalScore();
+		Assert.Equal("High card King", player.handScore.text);
+		server.theRound = 4;
+		player.updatePersonalScore();
+		Assert.Equal("a Pair of 3s", player.handScore.text);
+	}
+
+	[Fact]
+	public void FoldingAtTheFirstPromptEndsTheHandWithoutAnError()
+	{
+		Start("AllTablesPCMac");
+		Run("wait 1", "click CheapTable");
+		for (int i = 0; i < 300 && Regex.Matches(Output, "took down").Count < 2; i++) Run("wait 0.2", "click Fold");
+		Assert.Contains("fold this player:2", Output);
+		AssertNoErrors();
+	}
+
+	[Fact]
 	public void PauseStopsTheTableUntilResumed()
 	{
 		Table();
