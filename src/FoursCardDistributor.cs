@@ -149,7 +149,8 @@ public class FoursCardDistributor : MonoBehaviour
     }
     public virtual void Update()
     {
-        // No clicks or countdown until dealing has finished, and none while paused.
+        // No clicks or countdown until dealing has finished, none while paused, and none once
+        // the time-out has been shown.
         if (!ready)
             return;
         if (paused)
@@ -162,8 +163,10 @@ public class FoursCardDistributor : MonoBehaviour
                 countDown.text = (formattedTime(countDownTime));
             }
         }
-        else
+        else if (!done)
             tooBad();
+        else
+            return;
         GameObject localCurrentCard = null;
         PlayingCard currentPlayingCard = null;
         if (Input.GetButtonDown("Fire1"))

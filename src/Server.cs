@@ -410,7 +410,9 @@ public partial class Server : MonoBehaviour
 	}
 	public	void startGame()
 	{
-		if (runServer==false)
+		if (pauseGame==true)
+			Invoke("startGame",1);	// paused before the first hand: the table starts once resumed
+		else if (runServer==false)
 		{
 		runServer = true;
 		handleRestartNow();
@@ -2234,7 +2236,7 @@ public partial class Server : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Removes broke players, saves seats, then either ends the run (bank below smallBet resets
+	/// Removes broke players, saves seats, then either ends the run (bank at or below smallBet resets
 	/// progress and loads the first scene) or counts down. The next hand starts 8 s later through
 	/// handleRestartNow.
 	/// </summary>
@@ -2248,7 +2250,7 @@ public partial class Server : MonoBehaviour
 		storeCurrentPlayers(gameID);
 
 		int bank = PlayerPrefs.GetInt("Bank",500);
-		if (bank < smallBet)
+		if (bank <= smallBet)
 			{		
 			PlayerPrefs.SetInt("HighestCompletedLevel", 0);
 			PlayerPrefs.SetInt("gameInProgress",0);

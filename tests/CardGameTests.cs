@@ -139,6 +139,18 @@ public class CardGameTests : GameTest
 	}
 
 	[Fact]
+	public void FoursTurnsNoCardAfterTheTimeOut()
+	{
+		Start("Fours");
+		Run("wait 615");
+		FoursCardDistributor d = Find<FoursCardDistributor>("Main Camera");
+		Assert.Equal("--:--", Find<GUIText>("CountDown").text);
+		Click(d.allCards, 0);
+		Assert.Equal(-1, d.selectedCard1);
+		Assert.Equal("", Card(d.allCards, 0).cardValue);
+	}
+
+	[Fact]
 	public void PauseStopsTheClockAndResumeGoesOnFromThere()
 	{
 		Start("Pairs");

@@ -137,6 +137,15 @@ public class TableTests : GameTest
 	}
 
 	[Fact]
+	public void PausedBeforeTheFirstHandTheTableStartsOnceResumed()
+	{
+		Table();
+		Run("wait 0.3", "click Pause", "wait 2", "click Pause", "wait 30");
+		Assert.Contains("GameInfo: Starting game...", Output);
+		Assert.Contains("Blind: $5", Output);
+	}
+
+	[Fact]
 	public void ABoughtCheatShowsTheBotsCards()
 	{
 		Table(prefs: "pref Bank 20000");
@@ -182,11 +191,12 @@ public class TableTests : GameTest
 	}
 
 	[Fact]
-	public void ABankBelowTheSmallBetEndsTheRun()
+	public void ABankOfTheSmallBetOrLessEndsTheRun()
 	{
-		Table(prefs: HeadsUp(500).Concat(new[] { "pref Bank 3", "pref inProgressSeat4name Ines", "pref inProgressSeat4bank 500" }).ToArray());
-		PlayUntil("[level] AllTablesPCMac");
+		Table(prefs: HeadsUp(500).Concat(new[] { "pref Bank 5", "pref inProgressSeat4name Ines", "pref inProgressSeat4bank 500" }).ToArray());
+		PlayUntil("[level] AllTablesPCMac", Folding);
 		Assert.Contains("won $", Output);
+		Assert.DoesNotContain("next game starts", Output); // no hand dealt to a player taken off the table
 		Assert.Contains("GameInfo: Goodbye...", Output);
 		Assert.Equal(0, PlayerPrefs.GetInt("gameInProgress"));
 	}
