@@ -727,6 +727,9 @@ public partial class Server : MonoBehaviour
 	{
 		clientHandleCommand(str);
 		nextTurn(gameID);
+		CardBrain cardBrain = (CardBrain)FindObjectOfType(typeof(CardBrain));	// the debugging table follows the seats too
+		if (cardBrain)
+			cardBrain.takeAction(str);
 	}
 
 	public	void maybehide (object seat)

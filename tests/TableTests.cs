@@ -237,6 +237,16 @@ public class TableTests : GameTest
 	}
 
 	[Fact]
+	public void CardBrainHearsTheSeatsAndDownReachesTheFlop()
+	{
+		Start("CardBrain");
+		Run("wait 3.5", "key RightArrow", "key RightArrow", "key DownArrow", "key DownArrow", "wait 10", "click Check", "wait 8", "key DownArrow");
+		Assert.Contains("show the flop", Output);
+		Assert.Equal(3, Find<CardBrain>("CardBrain").theRound);
+		AssertNoErrors();
+	}
+
+	[Fact]
 	public void StorePurchasesAddMoneyAndCheats()
 	{
 		Start("Table4");
