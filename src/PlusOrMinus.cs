@@ -16,6 +16,7 @@ public class  PlusOrMinus : MonoBehaviour {
 	public float  fadeInDelay;
 	public SliderThing thing;
 	public bool isPositive;
+	bool pressed; // Fire1 went down over the button
 
 	public virtual void  Start (){
 		me = (GUITexture)transform.GetComponent("GUITexture");
@@ -84,12 +85,14 @@ public class  PlusOrMinus : MonoBehaviour {
 		fadeIn();
 		
 		if(Input.GetButtonDown ("Fire1") && me.HitTest(Input.mousePosition)){
+		   pressed = true;
 		   xMouseDown();
 		}
-		// Press and release count only over the button, so releasing elsewhere leaves it shrunk
-		// and the slider unchanged.
-		if(Input.GetButtonUp ("Fire1") && me.HitTest(Input.mousePosition)){
-		   xMouseUp();
+		// Press and release count only over the button; releasing elsewhere restores its size
+		// and leaves the slider unchanged.
+		if(Input.GetButtonUp ("Fire1") && pressed){
+		   pressed = false;
+		   if(me.HitTest(Input.mousePosition)) xMouseUp(); else me.pixelInset = originalRect;
 		}	
 		}
 }

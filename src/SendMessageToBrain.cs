@@ -13,6 +13,7 @@ public class SendMessageToBrain : MonoBehaviour
 	public float fadeInDelay;
 	public bool isSimple;
 	public Vector3 originalScale;
+	bool pressed; // Fire1 went down over the button
 
 	public virtual void Start()
 	{
@@ -103,11 +104,15 @@ public class SendMessageToBrain : MonoBehaviour
 			}
 			if (Input.GetButtonDown("Fire1") && ((GUIElement)me).HitTest(Input.mousePosition))
 			{
+				pressed = true;
 				xMouseDown();
 			}
-			if (Input.GetButtonUp("Fire1") && ((GUIElement)me).HitTest(Input.mousePosition))
+			// A click needs the press and the release over the button; releasing off it only
+			// restores its size.
+			if (Input.GetButtonUp("Fire1") && pressed)
 			{
-				xMouseUp();
+				pressed = false;
+				if (((GUIElement)me).HitTest(Input.mousePosition)) xMouseUp(); else xMouseLeave();
 			}
 		}
 	}
