@@ -102,7 +102,7 @@ public class CardAttractor : MonoBehaviour
         GameObject[] chipsInPot = GameObject.FindGameObjectsWithTag(chipsInPotTagName);
         
         // destroy present stack, if we are personal then the new stack is shifted from point to pot
-        if (newAmount > 0)
+        if (newAmount != 0)
         {
             // clear old stack, destroy all chips, emulate visually a chip shift
             for (int i = 0; i < chipsInPot.Length; i++)
@@ -124,10 +124,10 @@ public class CardAttractor : MonoBehaviour
 
     public virtual void  addThemChips()
     {
-        // get a new stack, instantiate skins, tag them as chips in the pot
+        // get a new stack of the whole amount, instantiate skins, tag them as chips in the pot
         ChipStack anotherStack = (ChipStack)(gameObject.GetComponent("ChipStack"));
         // Requires a ChipStack component on this object.
-        anotherStack.addChips(newAmount, true);
+        anotherStack.addChips(amount + newAmount, true);
         
     }
 }

@@ -669,43 +669,43 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void seatMeBad(object username, object balance, object playerseat, object bet, object active)
 	{
-		if (RuntimeServices.EqualityOperator(seat, "0"))
+		if (RuntimeServices.EqualityOperator(playerseat, "0"))
 		{
 			seatAvatarOne.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "1"))
+		if (RuntimeServices.EqualityOperator(playerseat, "1"))
 		{
 			seatAvatarTwo.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "2"))
+		if (RuntimeServices.EqualityOperator(playerseat, "2"))
 		{
 			seatAvatarThree.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "3"))
+		if (RuntimeServices.EqualityOperator(playerseat, "3"))
 		{
 			seatAvatarFour.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "4"))
+		if (RuntimeServices.EqualityOperator(playerseat, "4"))
 		{
 			seatAvatarFive.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "5"))
+		if (RuntimeServices.EqualityOperator(playerseat, "5"))
 		{
 			seatAvatarSix.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "6"))
+		if (RuntimeServices.EqualityOperator(playerseat, "6"))
 		{
 			seatAvatarSeven.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "7"))
+		if (RuntimeServices.EqualityOperator(playerseat, "7"))
 		{
 			seatAvatarEight.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "8"))
+		if (RuntimeServices.EqualityOperator(playerseat, "8"))
 		{
 			seatAvatarNine.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
-		if (RuntimeServices.EqualityOperator(seat, "9"))
+		if (RuntimeServices.EqualityOperator(playerseat, "9"))
 		{
 			seatAvatarTen.seatMe((string)RuntimeServices.Coerce(username, typeof(string)), (string)RuntimeServices.Coerce(balance, typeof(string)), RuntimeServices.UnboxInt32(playerseat), 0, 0);
 		}
@@ -1090,6 +1090,7 @@ public partial class CardBrain : MonoBehaviour
 						if (theRound == 3)
 						{
 							print("Showed dealing the flop. Onwards...");
+							justchecked = false;
 							theRound = 4;
 						}
 						else

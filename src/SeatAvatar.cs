@@ -248,8 +248,8 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         // The human player's buttons are refreshed every frame from myOptions.
         if (!isABot)
             xGUI();
-        // Escape reveals this seat's own cards locally without telling the table.
-        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
+        // Escape reveals the player's own cards, once dealt, locally without telling the table.
+        if (!isABot && myCards.Length > 1 && UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
         {
             show(false);
             shownCards = false;
@@ -505,8 +505,11 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             dink.Play();
             visibleBalance += dinkAmount;
             tempColor = new UnityEngine.Color(UnityEngine.Random.Range(0.4f, 0.99f), UnityEngine.Random.Range(0.4f, 0.99f), UnityEngine.Random.Range(0.4f, 0.99f), 1.0f);
-            bankBalanceText.gameObject.renderer.material.color = tempColor;
-            bankBalanceText.text = "$" + dollars(visibleBalance.ToString());
+            if (bankBalanceText)
+            {
+                bankBalanceText.gameObject.renderer.material.color = tempColor;
+                bankBalanceText.text = "$" + dollars(visibleBalance.ToString());
+            }
         }
     }
     /// <summary>
@@ -1388,7 +1391,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     {
         string xString;
         // Clamping happens before the balance is reduced, so myBalance cannot go negative here.
-        if (betAmount + myBet > myBalance)
+        if (betAmount > myBalance + myBet)
             betAmount = myBalance + myBet;
         if (betAmount < myBet)
             betAmount = myBet;

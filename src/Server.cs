@@ -470,7 +470,8 @@ public partial class Server : MonoBehaviour
 		UnityScript.Lang.Array newAvatars = new UnityScript.Lang.Array();
 		for (int _i = 0; _i < inString; _i++)
 			{
-			newAvatars.Push(players[_i]);
+			if (_i != seat)
+				newAvatars.Push(players[_i]);
 			}
 		players = (SeatAvatar[])newAvatars.ToBuiltin(typeof(SeatAvatar));
 		seat = -1;
@@ -1017,43 +1018,43 @@ public partial class Server : MonoBehaviour
 
 	public	void seatMeBad(object username, object balance, object playerseat, object bet, object active)
 	{
-		if( object.Equals(seat, "0") )
+		if( object.Equals(playerseat, "0") )
 			{
 			seatAvatarOne.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "1") )
+		if( object.Equals(playerseat, "1") )
 			{
 			seatAvatarTwo.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "2") )
+		if( object.Equals(playerseat, "2") )
 			{
 			seatAvatarThree.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "3") )
+		if( object.Equals(playerseat, "3") )
 			{
 			seatAvatarFour.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "4") )
+		if( object.Equals(playerseat, "4") )
 			{
 			seatAvatarFive.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "5") )
+		if( object.Equals(playerseat, "5") )
 			{
 			seatAvatarSix.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "6") )
+		if( object.Equals(playerseat, "6") )
 			{
 			seatAvatarSeven.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "7") )
+		if( object.Equals(playerseat, "7") )
 			{
 			seatAvatarEight.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "8") )
+		if( object.Equals(playerseat, "8") )
 			{
 			seatAvatarNine.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}
-		if( object.Equals(seat, "9") )
+		if( object.Equals(playerseat, "9") )
 			{
 			seatAvatarTen.seatMe((string)username,(string)balance,System.Convert.ToInt32(playerseat),0,0);
 			}

@@ -52,6 +52,18 @@ public class TableTests : GameTest
 	}
 
 	[Fact]
+	public void ThePotsChipsShowTheWholePotAfterEachCollection()
+	{
+		Table(seed: 2);
+		PotAvatar pot = Find<PotAvatar>("ThePot");
+		for (int i = 0; i < 80 && Brain.theRound < 6; i++) Run(Calling.Prepend("wait 1").ToArray());
+		Run("wait 2");
+		int shown = GameObject.FindGameObjectsWithTag("ChipsInPot").Where(c => c.transform.position.x == pot.transform.position.x).Sum(c => int.Parse(c.name.Substring(5)));
+		Assert.Equal(60, pot.potAmount);
+		Assert.Equal(pot.potAmount, shown);
+	}
+
+	[Fact]
 	public void ThePlayerRaisesOpensChecksAndGoesAllInWithTheButtons()
 	{
 		Table();
@@ -71,6 +83,15 @@ public class TableTests : GameTest
 		Run("wait 8");
 		Assert.Equal(715, PlayerPrefs.GetInt("Bank"));
 		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ARaiseOverTheBlindSpendsOnlyWhatTheSliderShows()
+	{
+		Table(prefs: "pref Bank 33");
+		Run("wait 20", "click Raise", "click Plus", "click Plus", "click Plus", "click Plus", "click Bet");
+		Assert.Equal(30, Seat(2).myBet);
+		Assert.Equal(3, Seat(2).myBalance);
 	}
 
 	[Fact]
@@ -149,10 +170,11 @@ public class TableTests : GameTest
 	public void ABoughtCheatShowsTheBotsCards()
 	{
 		Table(prefs: "pref Bank 20000");
-		Run("wait 3", "click BuyCheat", "click BuyCheat");
+		Run("wait 3", "key Escape", "click BuyCheat", "click BuyCheat");
 		Assert.Equal(1, PlayerPrefs.GetInt("Cheat"));
 		Assert.Equal(10000, PlayerPrefs.GetInt("Bank"));
-		Run("wait 17");
+		Run("wait 17", "key Escape");
+		Assert.All(new[] { 0, 1, 3, 4, 5 }, i => Assert.Equal("91", Seat(i).pocketCard1.cardValue)); // Escape shows no bot's cards
 		Assert.True(GameConsole.Named("Cheat").activeInHierarchy);
 		Run("click Cheat");
 		Assert.All(new[] { 0, 1, 3, 4, 5 }, i => Assert.NotEqual("91", Seat(i).pocketCard1.cardValue));
@@ -243,6 +265,9 @@ public class TableTests : GameTest
 		Run("wait 3.5", "key RightArrow", "key RightArrow", "key DownArrow", "key DownArrow", "wait 10", "click Check", "wait 8", "key DownArrow");
 		Assert.Contains("show the flop", Output);
 		Assert.Equal(3, Find<CardBrain>("CardBrain").theRound);
+		Run("key DownArrow", "key DownArrow");
+		Assert.Equal(4, Find<CardBrain>("CardBrain").theRound); // the flop's bets are still to come
+		Assert.DoesNotContain("show the turn", Output);
 		AssertNoErrors();
 	}
 
