@@ -415,7 +415,8 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Draws one card for the player. Going over 21 ends the player's turn at once.
+    /// Draws one card for the player. Going over 21 ends the player's turn at once, unless the
+    /// hand is doubled, whose own stand is already running.
     /// </summary>
     public virtual System.Collections.IEnumerator hit()
     {
@@ -424,7 +425,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         this.decideAndShowTheDoubleButton();
         yield return this.StartCoroutine(this.scoreCards());
         this.tally();
-        if (this.userScore > 21)
+        if (this.userScore > 21 && !this.isDoubled)
         {
             this.StartCoroutine(this.stand());
         }
@@ -712,7 +713,8 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Settles the round. A bust counts as 0, so a player and dealer who both bust push.
+    /// Settles the round. A dealer's bust counts as 0 and a player's as -1, so a player who busts
+    /// loses even when the dealer busts too.
     /// </summary>
     public virtual System.Collections.IEnumerator winner()
     {
@@ -723,7 +725,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         int num3 = this.dealerScore;
         if (num2 > 21)
         {
-            num2 = 0;
+            num2 = -1;
         }
 
         if (num3 > 21)

@@ -80,6 +80,26 @@ public class BlackjackTests : GameTest
 	}
 
 	[Fact]
+	public void APlayerWhoBustsLosesEvenWhenTheDealerBustsToo()
+	{
+		blackjackengine engine = DealFrom("IJGHHI");
+		Run("click Hit", "wait 12");
+		Assert.Equal("GHI", engine.dealerCards);
+		Assert.Contains("[text] Message: Simon wins!", Output);
+		Assert.Equal(900, PlayerPrefs.GetInt("Bank"));
+	}
+
+	[Fact]
+	public void ADoubleThatBustsIsSettledOnce()
+	{
+		blackjackengine engine = DealFrom("IJGHHBC");
+		Run("click Double", "wait 12");
+		Assert.Equal("GHB", engine.dealerCards);
+		Assert.Single(Host.Lines, line => line.StartsWith("[log] finding a winner"));
+		Assert.Equal(800, PlayerPrefs.GetInt("Bank"));
+	}
+
+	[Fact]
 	public void PreventSplitSwapsAPairForTheFirstOtherRankFromCard20()
 	{
 		Start("Blackjack");
