@@ -167,6 +167,9 @@ public class FoursCardDistributor : MonoBehaviour
             tooBad();
         else
             return;
+        // No clicks once the game is over, by a win or by the time-out.
+        if (done)
+            return;
         GameObject localCurrentCard = null;
         PlayingCard currentPlayingCard = null;
         if (Input.GetButtonDown("Fire1"))

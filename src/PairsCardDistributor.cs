@@ -205,6 +205,9 @@ public class PairsCardDistributor : MonoBehaviour {
 						return;
 					}
 				}
+				// No clicks once the game is over, by a win or by the time-out.
+				if (done)
+					return;
 				
 				GameObject hitObject = null;
 				

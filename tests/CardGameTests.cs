@@ -28,13 +28,17 @@ public class CardGameTests : GameTest
 		Start("Pairs");
 		Run("pref Bank 1000", "wait 12");
 		PairsCardDistributor d = Find<PairsCardDistributor>("Main Camera");
-		foreach (int[] rank in Ranks(d.deck))
+		int[][] ranks = Ranks(d.deck);
+		foreach (int[] rank in ranks)
 		{
 			Click(d.allCards, rank[0], rank[1]);
 			Run("wait 2.5");
 			Click(d.allCards, rank[2], rank[3]);
-			Run("wait 2.5");
+			Run(rank == ranks[12] ? "wait 2.05" : "wait 2.5");
 		}
+		// The last pair, clicked again on its way back to the deck, wins nothing more.
+		Click(d.allCards, ranks[12][2], ranks[12][3]);
+		Run("wait 2.5");
 		Assert.Equal(26, d.pairs);
 		Assert.All(d.allCards, c => Assert.True(OnDeck(c)));
 		Assert.Equal(1500, PlayerPrefs.GetInt("Bank"));
