@@ -30,7 +30,8 @@ public class  PlayingCard : MonoBehaviour {
 
 	public Vector3  inUseLocation;
 	public Quaternion  inUseRotation;
-	public float  moving = 10;
+	// Past animationSteps, so a card parked on the deck by Start stays there until moveForward.
+	public float  moving = 11;
 	public float  animationSteps = 10;
 	public bool  movingForward = true;
 	public bool  isFlipping;

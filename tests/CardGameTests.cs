@@ -68,6 +68,16 @@ public class CardGameTests : GameTest
 		AssertNoErrors();
 	}
 
+	[Fact]
+	public void CardsWaitOnTheDeckUntilTheyAreDealt()
+	{
+		Start("Pairs");
+		Run("wait 1.5");
+		PairsCardDistributor d = Find<PairsCardDistributor>("Main Camera");
+		Assert.False(OnDeck(d.allCards[0]));
+		Assert.True(OnDeck(d.allCards[51]));
+	}
+
 	// The same card twice is no pair; a third card is ignored while two are up; rank alone matches.
 	[Fact]
 	public void PairsMatchOnRankIgnoringRepeatsAndExtraClicks()
