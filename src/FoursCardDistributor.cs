@@ -35,9 +35,9 @@ public class FoursCardDistributor : MonoBehaviour
         int minute = (int)(Mathf.Round(secondz/60));
         int second = secondz - minute*60;
         if (second < 10)
-            times = "0"+minute+":0"+second;
+            times = minute.ToString("00")+":0"+second;
         else
-            times = "0"+minute+":"+second;
+            times = minute.ToString("00")+":"+second;
         return times;
     }
 

@@ -85,6 +85,8 @@ public class PauseExtraGame : MonoBehaviour {
 				{
 					xMouseUp();
 				}
+			else if ( Input.GetButtonUp("Fire1") )
+				me.pixelInset = originalRect;
 		}
 	}
 }

@@ -367,6 +367,8 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                     continue;
                 }
 
+                // The remainder below one tick is shown with the first tick.
+                this.visibleBalance += xamt % this.dinkAmount;
                 // Betting reopens after the last tick. With n ticks that is 3 + n * 0.1 s, about 2
                 // s after the count ends.
                 this.Invoke("wagerThis", 3 + num * 0.1f);
