@@ -35,9 +35,9 @@ public class FoursCardDistributor : MonoBehaviour
         int minute = (int)(Mathf.Round(secondz/60));
         int second = secondz - minute*60;
         if (second < 10)
-            times = "0"+minute+":0"+second;
+            times = minute.ToString("00")+":0"+second;
         else
-            times = "0"+minute+":"+second;
+            times = minute.ToString("00")+":"+second;
         return times;
     }
 
@@ -166,6 +166,9 @@ public class FoursCardDistributor : MonoBehaviour
         else if (!done)
             tooBad();
         else
+            return;
+        // No clicks once the game is over, by a win or by the time-out.
+        if (done)
             return;
         GameObject localCurrentCard = null;
         PlayingCard currentPlayingCard = null;

@@ -367,6 +367,8 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                     continue;
                 }
 
+                // The remainder below one tick is shown with the first tick.
+                this.visibleBalance += xamt % this.dinkAmount;
                 // Betting reopens after the last tick. With n ticks that is 3 + n * 0.1 s, about 2
                 // s after the count ends.
                 this.Invoke("wagerThis", 3 + num * 0.1f);
@@ -415,7 +417,8 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Draws one card for the player. Going over 21 ends the player's turn at once.
+    /// Draws one card for the player. Going over 21 ends the player's turn at once, unless the
+    /// hand is doubled, whose own stand is already running.
     /// </summary>
     public virtual System.Collections.IEnumerator hit()
     {
@@ -424,7 +427,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         this.decideAndShowTheDoubleButton();
         yield return this.StartCoroutine(this.scoreCards());
         this.tally();
-        if (this.userScore > 21)
+        if (this.userScore > 21 && !this.isDoubled)
         {
             this.StartCoroutine(this.stand());
         }
@@ -712,7 +715,8 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Settles the round. A bust counts as 0, so a player and dealer who both bust push.
+    /// Settles the round. A dealer's bust counts as 0 and a player's as -1, so a player who busts
+    /// loses even when the dealer busts too.
     /// </summary>
     public virtual System.Collections.IEnumerator winner()
     {
@@ -723,7 +727,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         int num3 = this.dealerScore;
         if (num2 > 21)
         {
-            num2 = 0;
+            num2 = -1;
         }
 
         if (num3 > 21)
