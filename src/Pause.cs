@@ -13,6 +13,7 @@ public class Pause : MonoBehaviour {
 	public float fadeInDelay;
 	public Server brain;
 	public GameObject backdrop;
+	bool pressed; // Fire1 went down over the button
 	
 	// Use this for initialization
 	void Start () {
@@ -84,11 +85,14 @@ public class Pause : MonoBehaviour {
 			if (fadedIn != 1)
 				fadeIn();
 			if ( Input.GetButtonDown("Fire1") && me.HitTest( Input.mousePosition ) ){
+					pressed = true;
 					xMouseDown();
 				}
-			if ( Input.GetButtonUp("Fire1") && me.HitTest( Input.mousePosition ) )
+			// A release counts only when it ends a press on the button; off it, it only restores the size.
+			if ( Input.GetButtonUp("Fire1") && pressed )
 				{
-					xMouseUp();
+					pressed = false;
+					if ( me.HitTest( Input.mousePosition ) ) xMouseUp(); else me.pixelInset = originalRect;
 				}
 		}
 	}

@@ -11,6 +11,7 @@ public class PauseExtraGame : MonoBehaviour {
 	public GUITexture me;
 	public float fadedIn = 1;
 	public float fadeInDelay;
+	bool pressed; // Fire1 went down over the button
 	
 	// Use this for initialization
 	void Start () {
@@ -79,14 +80,15 @@ public class PauseExtraGame : MonoBehaviour {
 			if (fadedIn != 1)
 				fadeIn();
 			if ( Input.GetButtonDown("Fire1") && me.HitTest( Input.mousePosition ) ){
+					pressed = true;
 					xMouseDown();
 				}
-			if ( Input.GetButtonUp("Fire1") && me.HitTest( Input.mousePosition ) )
+			// A release counts only when it ends a press on the button; off it, it only restores the size.
+			if ( Input.GetButtonUp("Fire1") && pressed )
 				{
-					xMouseUp();
+					pressed = false;
+					if ( me.HitTest( Input.mousePosition ) ) xMouseUp(); else me.pixelInset = originalRect;
 				}
-			else if ( Input.GetButtonUp("Fire1") )
-				me.pixelInset = originalRect;
 		}
 	}
 }
