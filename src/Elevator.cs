@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Camera rig driven by keyboard axes; with no input it rises by autoBob steps and turns at
-/// rotateSpeed.
+/// autoRotate times rotateSpeed.
 /// </summary>
 [System.Serializable]
 public class Elevator : MonoBehaviour
@@ -61,7 +61,7 @@ public class Elevator : MonoBehaviour
             autoRotate = 0;
         }
         heading += headingWay * rotateSpeed * Time.deltaTime;
-        gameObject.transform.Rotate(Vector3.up * rotateSpeed * Time.deltaTime);
+        gameObject.transform.Rotate(Vector3.up * headingWay * rotateSpeed * Time.deltaTime);
         // Min is applied last, so if minHeight exceeds maxHeight the result is maxHeight.
         height = Mathf.Max(height, minHeight);
         height = Mathf.Min(height, maxHeight);

@@ -80,6 +80,7 @@ public class MenuTests : GameTest
 		Run("key UpArrow", "key RightArrow");
 		Assert.Equal(height + 0.5f, rig.position.y, 3);
 		Assert.Equal(x + 0.5f, rig.position.x, 1);
+		Assert.Equal(5f / 30f, rig.eulerAngles.y, 3); // turns only under the arrow key's one frame
 		Assert.NotEqual(500f, GameConsole.Named("Floater").transform.position.y);
 		Assert.Equal(34f, GameConsole.Named("SpinningChip").transform.eulerAngles.y, 0); // 30 degrees a second, 34 frames
 		Assert.NotEqual(Vector2.zero, Find<Renderer>("Water").material.mainTextureOffset);
