@@ -43,9 +43,9 @@ public class Flipper : MonoBehaviour
                 transform.rotation = Quaternion.Slerp(startRotation, startRotation * Quaternion.Euler(0, 0, 180), Mathf.Clamp(animationSpeed * (Time.time - startTime), amount, howMuch));
             else
                 transform.rotation = Quaternion.Slerp(startRotation * Quaternion.Euler(0, 0, 180), startRotation, Mathf.Clamp(animationSpeed * (Time.time - startTime), amount, howMuch));
-            // Stops one second after startTime. CancelInvoke clears every pending invoke on this
-            // behaviour.
-            if (Time.time - startTime > 1)
+            // Stops one second after startTime, or later once a slower turn is done. CancelInvoke
+            // clears every pending invoke on this behaviour.
+            if (Mathf.Min(animationSpeed, 1.0f) * (Time.time - startTime) > 1)
             {
                 flipDirection = 0;
                 CancelInvoke();

@@ -46,8 +46,9 @@ public class OpenChest : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp(startRotation,startRotation * Quaternion.Euler(-120,0,0),Mathf.Clamp(animationSpeed * (Time.time - startTime),0,1));
 			else 	transform.rotation = Quaternion.Slerp(startRotation * Quaternion.Euler(-120,0,0),startRotation,Mathf.Clamp(animationSpeed * (Time.time - startTime),0,1));
 			
-			// The flip ends one second after startTime. Then the balance is shown.
-			if ((Time.time - startTime) > 1)
+			// The flip ends one second after startTime, or later once a slower arc is done. Then the
+			// balance is shown.
+			if (Mathf.Min(animationSpeed,1) * (Time.time - startTime) > 1)
 			{
 				flipDirection = 0;
 				

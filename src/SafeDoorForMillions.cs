@@ -63,7 +63,7 @@ if(Input.GetKeyDown("up"))
 			else
 				transform.rotation = Quaternion.Slerp(startRotation*Quaternion.Euler(0,-120,0), startRotation,Mathf.Clamp(animationSpeed*(Time.time-startTime) ,lerpStart,lerpEnd));
 			
-			if ((Time.time - startTime)>1) {
+			if (Mathf.Min(animationSpeed,1.0f)*(Time.time-startTime)>1) {
 				flipDirection = 0;
 					// The money show starts only once the door has finished opening.
 					restartShow();

@@ -57,9 +57,9 @@ public GameObject backdrop;
 			else
 				transform.rotation = Quaternion.Slerp(startRotation*Quaternion.Euler(0,-120,0), startRotation,Mathf.Clamp(animationSpeed*(Time.time-startTime) ,lerpStart,lerpEnd));
 			
-			// The swing ends after one second past startTime whatever animationSpeed is, so speeds
-			// below 1 stop before reaching the full 120 degrees.
-			if ((Time.time - startTime)>1) {
+			// The swing ends one second after startTime, or later once a slower swing has reached
+			// the full 120 degrees.
+			if (Mathf.Min(animationSpeed,1.0f)*(Time.time-startTime)>1) {
 				flipDirection = 0;
 							
 

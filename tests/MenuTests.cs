@@ -67,6 +67,11 @@ public class MenuTests : GameTest
 		Assert.Equal("", Find<GUIText>("SafeDoorAmount").text);
 		Run("wait 1");
 		Assert.Equal("$1,234,567", Find<GUIText>("SafeDoorAmount").text);
+		Start("AllTablesPCMac");
+		Find<OpenChest>("OpenChest").animationSpeed = Find<SafeDoor>("SafeDoor").animationSpeed = 0.5f; // 0.5 s late, then 2 s
+		Run("wait 4");
+		Assert.Equal(new Vector3(300f, 180f, 180f), GameConsole.Named("OpenChest").transform.eulerAngles); // lid at -120 about x
+		Assert.Equal(new Vector3(0f, 240f, 0f), GameConsole.Named("SafeDoor").transform.eulerAngles);
 		AssertNoErrors();
 	}
 

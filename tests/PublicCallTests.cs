@@ -54,6 +54,10 @@ public class PublicCallTests : GameTest
 		f.flipBack();
 		Run("wait 1.5");
 		Assert.Equal(Vector3.zero, f.transform.eulerAngles);
+		f.animationSpeed = 0.5f; // starts 0.5 s late, then turns for 2 s
+		f.flipForward();
+		Run("wait 3");
+		Assert.Equal(180f, f.transform.eulerAngles.z, 1);
 		AssertNoErrors();
 	}
 
