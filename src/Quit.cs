@@ -12,6 +12,7 @@ public class Quit : UnityEngine.MonoBehaviour{
 	public UnityEngine.GUITexture me;
 	public float fadedIn = 1;
 	public float fadeInDelay = 0;
+	public bool pressed;
 	/// <summary>
 	/// Starts fully transparent and records the unpressed rectangle before the fade is scheduled.
 	/// </summary>
@@ -29,6 +30,7 @@ public class Quit : UnityEngine.MonoBehaviour{
 		}
 	}
 	public virtual void xMouseDown() {
+		this.pressed = true;
 		if (((bool)(this.me))) {
 			// Shrinks to 90% around the centre. It is based on originalRect so the unpressed size
 			// can always be restored.
@@ -90,9 +92,11 @@ public class Quit : UnityEngine.MonoBehaviour{
 			if (((bool)(UnityEngine.Input.GetButtonDown( "Fire1" ))) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
 				this.xMouseDown();
 			}
-			// Releasing off the button cancels the press and only restores its size.
+			// Only a press that began on the button quits on release over it; any other release
+			// only restores its size.
 			if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))) {
-				if (((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition))))) this.xMouseUp(); else this.xMouseLeave();
+				if (((bool)(this.pressed)) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition))))) this.xMouseUp(); else this.xMouseLeave();
+				this.pressed = false;
 			}
 		}
 	}

@@ -22,6 +22,7 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 	public int StartingBalance = 500;
 	public int EndingBalance = 500;
 	public int levelToLoad = -1;
+	public bool pressed;
 	public new virtual void Start() {
 		this.me = ((UnityEngine.GUITexture)(((UnityEngine.Component)(((UnityEngine.Component)(this)).transform)).GetComponent( "GUITexture" )));
 		if (((bool)(this.me))) {
@@ -42,6 +43,7 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 		}
 	}
 	public virtual void OnMouseDown() {
+		this.pressed = true;
 		if (((bool)(this.me))) {
 			// Captures the size at press time, not at Start, so whatever size the button has when
 			// pressed is what gets restored.
@@ -89,14 +91,15 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 			if (((float)(this.fadedIn)) != ((float)(1f))) {
 				this.fadeIn();
 			}
-			// OnMouseDown and OnMouseUp are driven from here by Fire1 presses and releases that
-			// hit the texture.
+			// OnMouseDown and OnMouseUp are driven from here by Fire1 presses that hit the texture
+			// and by releases over it that end such a press.
 			if (((bool)(UnityEngine.Input.GetButtonDown( "Fire1" ))) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
 				this.OnMouseDown();
 			}
-			if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" ))) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
+			if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" ))) && ((bool)(this.pressed)) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
 				this.OnMouseUp();
 			}
+			if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))) this.pressed = false;
 		}
 	}
 	public virtual void goDoIt() {
