@@ -32,6 +32,7 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 			c.a = aColor_el = (float)(aColor);
 			UnityEngine.Color theColor;
 			this.me.color = theColor = c;
+			this.originalRect = this.me.pixelInset;
 			// A missing "gameInProgress" key reads as 0, so the button removes itself when there
 			// is nothing to rejoin.
 			int gameInProgress = ((int)(UnityEngine.PlayerPrefs.GetInt( "gameInProgress", (int)(0) )));
@@ -45,9 +46,7 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 	public virtual void OnMouseDown() {
 		this.pressed = true;
 		if (((bool)(this.me))) {
-			// Captures the size at press time, not at Start, so whatever size the button has when
-			// pressed is what gets restored.
-			this.originalRect = this.me.pixelInset;
+			// Shrinks from the size recorded at Start, so a repeated press cannot shrink it further.
 			this.me.pixelInset = this.InsetRect((UnityEngine.Rect)(this.originalRect), (float)((this.me.pixelInset.width) - ((this.me.pixelInset.width) * 0.9f)), (float)((this.me.pixelInset.height) - ((this.me.pixelInset.height) * 0.9f)));
 		}
 	}
