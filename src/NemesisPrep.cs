@@ -121,6 +121,10 @@ public class NemesisPrep : MonoBehaviour {
 		}
 	}
 	
+	void Update(){
+		if (me) fadeIn();
+	}
+	
 	void OnGUI(){
 	}
 	
