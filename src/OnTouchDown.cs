@@ -58,7 +58,7 @@ public class OnTouchDown : MonoBehaviour {
 		}
 		else if ( Input.GetButton("Fire1") )
 		{
-			Ray ray = Camera.main.ScreenPointToRay( Input.mousePosition );
+			Ray ray = this.camera.ScreenPointToRay( Input.mousePosition );
 			
 			if(Physics.Raycast( ray, out hit ))
 			{
