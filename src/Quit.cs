@@ -12,7 +12,7 @@ public class Quit : UnityEngine.MonoBehaviour{
 	public UnityEngine.GUITexture me;
 	public float fadedIn = 1;
 	public float fadeInDelay = 0;
-	public bool pressed;
+	bool pressed; // Fire1 went down over the button
 	/// <summary>
 	/// Starts fully transparent and records the unpressed rectangle before the fade is scheduled.
 	/// </summary>

@@ -22,7 +22,7 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 	public int StartingBalance = 500;
 	public int EndingBalance = 500;
 	public int levelToLoad = -1;
-	public bool pressed;
+	bool pressed; // Fire1 went down over the button
 	public new virtual void Start() {
 		this.me = ((UnityEngine.GUITexture)(((UnityEngine.Component)(((UnityEngine.Component)(this)).transform)).GetComponent( "GUITexture" )));
 		if (((bool)(this.me))) {
