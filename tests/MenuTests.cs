@@ -67,6 +67,11 @@ public class MenuTests : GameTest
 		Assert.Equal("", Find<GUIText>("SafeDoorAmount").text);
 		Run("wait 1");
 		Assert.Equal("$1,234,567", Find<GUIText>("SafeDoorAmount").text);
+		Start("AllTablesPCMac");
+		Find<OpenChest>("OpenChest").animationSpeed = Find<SafeDoor>("SafeDoor").animationSpeed = 0.5f; // 0.5 s late, then 2 s
+		Run("wait 4");
+		Assert.Equal(new Vector3(300f, 180f, 180f), GameConsole.Named("OpenChest").transform.eulerAngles); // lid at -120 about x
+		Assert.Equal(new Vector3(0f, 240f, 0f), GameConsole.Named("SafeDoor").transform.eulerAngles);
 		AssertNoErrors();
 	}
 
@@ -80,6 +85,7 @@ public class MenuTests : GameTest
 		Run("key UpArrow", "key RightArrow");
 		Assert.Equal(height + 0.5f, rig.position.y, 3);
 		Assert.Equal(x + 0.5f, rig.position.x, 1);
+		Assert.Equal(5f / 30f, rig.eulerAngles.y, 3); // turns only under the arrow key's one frame
 		Assert.NotEqual(500f, GameConsole.Named("Floater").transform.position.y);
 		Assert.Equal(34f, GameConsole.Named("SpinningChip").transform.eulerAngles.y, 0); // 30 degrees a second, 34 frames
 		Assert.NotEqual(Vector2.zero, Find<Renderer>("Water").material.mainTextureOffset);
