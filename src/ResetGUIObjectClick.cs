@@ -3,7 +3,7 @@ using Boo.Lang.Runtime;
 using Boo.Lang;
 
 /// <summary>
-/// On release over this texture, clears the command text and resets the tint of every
+/// On a release over this texture that ends a press on it, clears the command text and resets the tint of every
 /// "Respawn"-tagged square.
 /// </summary>
 [Serializable]
@@ -12,6 +12,7 @@ public class ResetGUIObjectClick : UnityEngine.MonoBehaviour{
 	public UnityEngine.GameObject commandString;
 	public UnityEngine.GUIText commandStringText;
 	public UnityEngine.GUITexture me;
+	bool pressed; // Fire1 went down over the texture
 	/// <summary>
 	/// A "CommandString" object with a GUIText must exist or Start throws.
 	/// </summary>
@@ -21,9 +22,12 @@ public class ResetGUIObjectClick : UnityEngine.MonoBehaviour{
 		this.commandStringText = ((UnityEngine.GUIText)(this.commandString.GetComponent( "GUIText" )));
 	}
 	public new virtual void Update() {
-		if (((bool)(this.me)) && ((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))  && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
+		if (((bool)(this.me)) && ((bool)(UnityEngine.Input.GetButtonDown( "Fire1" )))  && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition))))) this.pressed = true;
+		// Only a release that ends a press on the texture counts.
+		if (((bool)(this.me)) && ((bool)(UnityEngine.Input.GetButtonUp( "Fire1" ))) && ((bool)(this.pressed)) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
 			this.OnMouseUp();
 		}
+		if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))) this.pressed = false;
 	}
 	public virtual void OnMouseUp() {
 		UnityEngine.MonoBehaviour.print((object)(this.gameObject.name));
