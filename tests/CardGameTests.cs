@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Pairs and Fours (jobs 16, 17): the distributor's shuffled deck says which card shows which letter.
+// Pairs and Fours: the distributor's shuffled deck says which card shows which letter.
 public class CardGameTests : GameTest
 {
 	const string Letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The main menu and the registration screen (jobs 10 to 14, 21).
+// The main menu and the registration screen.
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Public calls that nothing in the code makes (jobs 24, 25), made as their callers would.
+// Public calls that nothing in the code makes, made as their callers would.
 public class PublicCallTests : GameTest
 {
 	[Fact]

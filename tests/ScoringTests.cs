@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Hand scoring: NewCardScoring on the workbench's " Deck", and the five-card scoring of StructTest and
-// Server (job 23). Letters: A..M are 2..ace of suit 1, N..Z suit 2, a..m suit 3, n..z suit 4.
+// Server. Letters: A..M are 2..ace of suit 1, N..Z suit 2, a..m suit 3, n..z suit 4.
 public class ScoringTests : GameTest
 {
 	static NewCardScoring Scoring()

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The winner screen, the millions safe and the scoring workbench (jobs 18, 19, 20).
+// The winner screen, the millions safe and the scoring workbench.
 public class ScreenTests : GameTest
 {
 	static int Chips(string name) { return Host.SceneObjects().Count(o => o.name == name); }

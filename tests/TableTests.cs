@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The Hold'em table (jobs 1 to 9), the CardBrain table (22), the seat's store calls (26) and launchReset (27).
+// The Hold'em table, the CardBrain table, the seat's store calls and launchReset.
 public class TableTests : GameTest
 {
 	static readonly string[] Folding = { "click ActionsC/Fold", "click ActionsB/Fold", "click ActionsE/Fold", "click ActionsD/Muck" };
