@@ -128,10 +128,10 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
 					// The first five characters of deck are the shared cards, so deck must be at
 					// least five long. Each player's own cards are appended after them.
-					string c_deck = this.deck.Substring((int)(0), (int)(5));
-					c_deck = RuntimeServices.op_Addition(c_deck, this.players[((int)(kk))].cards());
-					UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cards testing for player ", (object)(kk)), " are now are... "), c_deck)));
-					string score = this.cardScoreThing.cardscore(c_deck);
+					string handCards = this.deck.Substring((int)(0), (int)(5));
+					handCards = RuntimeServices.op_Addition(handCards, this.players[((int)(kk))].cards());
+					UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cards testing for player ", (object)(kk)), " are now are... "), handCards)));
+					string score = this.cardScoreThing.cardscore(handCards);
 					// Only the first seven characters of a score are ranked. The full score is
 					// kept so its descriptive field can be shown.
 					int result = this.isFirstHandLarger(score.Substring((int)(0), (int)(7)), bestHand);
@@ -155,12 +155,12 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 			kk = ((int)(0));
 			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
 				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
-					string t_deck = this.deck.Substring((int)(0), (int)(5));
-					t_deck = RuntimeServices.op_Addition(t_deck, this.players[((int)(kk))].cards());
-					string c_score = this.cardScoreThing.cardscore(t_deck);
+					string handCards = this.deck.Substring((int)(0), (int)(5));
+					handCards = RuntimeServices.op_Addition(handCards, this.players[((int)(kk))].cards());
+					string handScore = this.cardScoreThing.cardscore(handCards);
 					// This second pass rescores every active seat so that all ties with the best
 					// hand share the pot.
-					if (((string)(bestHand.Substring((int)(0), (int)(7)))) == ((string)(c_score.Substring((int)(0), (int)(7))))) {
+					if (((string)(bestHand.Substring((int)(0), (int)(7)))) == ((string)(handScore.Substring((int)(0), (int)(7))))) {
 						playersWithBestHand.Push(this.players[((int)(kk))]);
 					}
 				}
@@ -177,9 +177,9 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 		UnityScript.Lang.Array winningAmounts = new UnityScript.Lang.Array();
 UnityEngine.Vector3 position;
 		SeatAvatar myWinningPlayer = null;
-		int tt = playersWithBestHand.length;
+		int winnerCount = playersWithBestHand.length;
 		kk = ((int)(0));
-		for (; ((int)(kk)) < ((int)(tt)); kk++) {
+		for (; ((int)(kk)) < ((int)(winnerCount)); kk++) {
 			object winnerEntry = playersWithBestHand[((int)(kk))];
 			if(!(winnerEntry is SeatAvatar)) winnerEntry = RuntimeServices.Coerce(winnerEntry, typeof(SeatAvatar));
 			myWinningPlayer = (SeatAvatar)winnerEntry;
@@ -187,7 +187,7 @@ UnityEngine.Vector3 position;
 			positionsOfWinners.Push((UnityEngine.Vector3)(position));
 			// Each share is an integer: a pot of 100 among 3 winners gives 33 each, and the
 			// remaining 1 is not paid out before reset clears the pot.
-			winningAmounts.Push((int)(((int)(this.potAmount)) / ((int)(tt))));
+			winningAmounts.Push((int)(((int)(this.potAmount)) / ((int)(winnerCount))));
 		}
 		bool humanwon = false;
 		kk = ((int)(0));
@@ -232,10 +232,10 @@ UnityEngine.Vector3 position;
 		}
 		System.Array partingChips = positionsOfWinners.ToBuiltin( typeof( UnityEngine.Vector3 ) );
 		System.Array partingChipAmounts = winningAmounts.ToBuiltin( typeof( int ) );
-		ChipStack cs = ((ChipStack)(((UnityEngine.Component)(this)).gameObject.GetComponent( "ChipStack" )));
-		cs.hideShadow();
+		ChipStack chipStack = ((ChipStack)(((UnityEngine.Component)(this)).gameObject.GetComponent( "ChipStack" )));
+		chipStack.hideShadow();
 		// Chips move to each winner's position. Amounts and positions are index-aligned.
-		cs.splitPot((int[])(partingChipAmounts), (UnityEngine.Vector3[])(partingChips));
+		chipStack.splitPot((int[])(partingChipAmounts), (UnityEngine.Vector3[])(partingChips));
 	}
 	/// <summary>
 	/// Compares two score prefixes character by character, by character code, and returns 1, -1 or
