@@ -27,14 +27,14 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 	/// GameInfo and " Deck" must exist in the scene or Start throws; the leading space is part of
 	/// the name looked up. Brain is optional, and brain stays null without it.
 	/// </summary>
-	public new virtual void Start() {
-		this.chipAttractor = ((CardAttractor)(((UnityEngine.Component)(this)).gameObject.GetComponent( "CardAttractor" )));
+	public virtual void Start() {
+		this.chipAttractor = ((CardAttractor)(this.gameObject.GetComponent( "CardAttractor" )));
 		UnityEngine.GameObject gameInfoObject = UnityEngine.GameObject.Find( "GameInfo" );
 		this.gameInfo = ((UnityEngine.TextMesh)(gameInfoObject.GetComponent( "TextMesh" )));
 		UnityEngine.GameObject deckObject = UnityEngine.GameObject.Find( " Deck" );
 		this.cardScoreThing = ((NewCardScoring)(deckObject.GetComponent( "NewCardScoring" )));
 		UnityEngine.GameObject brainObject = UnityEngine.GameObject.Find( "Brain" );
-		if (((bool)(brainObject))) {
+		if (brainObject) {
 			{
 				this.brain = ((Server)(brainObject.GetComponent( "Server" )));
 			}
@@ -47,24 +47,24 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 	public virtual string dollars(string input) {
 		string commaString = string.Empty;
 		int counter = 0;
-		for (int ii = 0;(ii) < ((int)(((int)(UnityScript.Lang.Extensions.get_length(input))))); ii++) {
-			if (((int)(counter)) == 3) {
+		for (int ii = 0;(ii) < input.Length; ii++) {
+			if (counter == 3) {
 				counter = 0;
-				commaString = RuntimeServices.op_Addition(",", commaString);
+				commaString = "," + commaString;
 			}
 			counter++;
-			commaString = RuntimeServices.op_Addition(input.Substring((int)((int)(((int)((int)(((int)(UnityScript.Lang.Extensions.get_length(input))))) - ((int)(1))) - ii)), (int)(1)), commaString);
+			commaString = input.Substring(input.Length - 1 - ii, 1) + commaString;
 		}
 		return commaString;
 	}
 	public virtual void updatePotStats() {
 		// A zero or negative pot clears the label and hides its backdrop.
-		if (((int)(this.potAmount)) > 0) {
-			this.potStats.text = RuntimeServices.op_Addition("$", this.dollars(RuntimeServices.op_Addition((object)(this.potAmount), string.Empty)));
-			this.potStatsBackdrop.SetActiveRecursively((bool)(true));
+		if (this.potAmount > 0) {
+			this.potStats.text = "$" + this.dollars(this.potAmount + string.Empty);
+			this.potStatsBackdrop.SetActiveRecursively(true);
 		} else {
 			this.potStats.text = string.Empty;
-			this.potStatsBackdrop.SetActiveRecursively((bool)(false));
+			this.potStatsBackdrop.SetActiveRecursively(false);
 		}
 	}
 	/// <summary>
@@ -80,25 +80,25 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 		this.updatePotStats();
 	}
 	public virtual void setPotAmount(int amt) {
-		this.potAmount = ((int)(amt));
+		this.potAmount = amt;
 		this.updatePotStats();
 	}
 	public virtual void setMinimumBetAmount(int amt) {
-		this.minBetAmount = ((int)(amt));
+		this.minBetAmount = amt;
 		this.updatePotStats();
 	}
 	public virtual void PotToPlayers(string xdata) {
-		UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("PotToPlayers says : ", xdata)));
+		UnityEngine.MonoBehaviour.print("PotToPlayers says : " + xdata);
 	}
 	/// <summary>
 	/// Returns 0 and leaves everything untouched when nobody contributed. Otherwise it pays out,
 	/// resets and returns 1.
 	/// </summary>
 	public virtual int testWinners() {
-		if (((int)(UnityScript.Lang.Extensions.get_length(this.players))) == 0) {
+		if (this.players.Length == 0) {
 			return 0;
 		} else {
-			this.findHWinners((int)(1));
+			this.findHWinners(1);
 			this.reset();
 			return 1;
 		}
@@ -117,59 +117,59 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 		string bestHand = string.Empty;
 		int howManyRemainingPlayers = ((int)(0));
 		int kk = ((int)(0));
-		for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
-			if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
-				howManyRemainingPlayers = ((int)(((int)(howManyRemainingPlayers)) + 1));
+		for (; kk < this.players.Length; kk++) {
+			if (this.players[kk] && this.players[kk].status() == 1) {
+				howManyRemainingPlayers = howManyRemainingPlayers + 1;
 			}
 		}
-		if (((int)(howManyRemainingPlayers)) > 1) {
+		if (howManyRemainingPlayers > 1) {
 			kk = ((int)(0));
-			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
-				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
+			for (; kk < this.players.Length; kk++) {
+				if (this.players[kk] && this.players[kk].status() == 1) {
 					// The first five characters of deck are the shared cards, so deck must be at
 					// least five long. Each player's own cards are appended after them.
-					string handCards = this.deck.Substring((int)(0), (int)(5));
-					handCards = RuntimeServices.op_Addition(handCards, this.players[((int)(kk))].cards());
-					UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cards testing for player ", (object)(kk)), " are now are... "), handCards)));
+					string handCards = this.deck.Substring(0, 5);
+					handCards = handCards + this.players[kk].cards();
+					UnityEngine.MonoBehaviour.print("Cards testing for player " + kk + " are now are... " + handCards);
 					string score = this.cardScoreThing.cardscore(handCards);
 					// Only the first seven characters of a score are ranked. The full score is
 					// kept so its descriptive field can be shown.
-					int result = this.isFirstHandLarger(score.Substring((int)(0), (int)(7)), bestHand);
-					if (((int)(result)) == 1) {
+					int result = this.isFirstHandLarger(score.Substring(0, 7), bestHand);
+					if (result == 1) {
 						bestHand = score;
-						bestIndex = ((int)(kk));
-						string[] cardsInBestHandString = score.Split( new char[]{(char)((char)(((int)('|'))))} );
+						bestIndex = kk;
+						string[] cardsInBestHandString = score.Split( new char[]{'|'} );
 						// The second-to-last '|' field of the best score is the text used in the
 						// "won ... with" message.
-						HighestCardString = cardsInBestHandString[((int)(((int)(UnityScript.Lang.Extensions.get_length(cardsInBestHandString))) - 2))];
+						HighestCardString = cardsInBestHandString[cardsInBestHandString.Length - 2];
 					} else {
-						if (((int)(result)) == 0) {
-							bestIndex = ((int)(kk));
+						if (result == 0) {
+							bestIndex = kk;
 						}
 					}
 				}
 			}
 		}
 		UnityScript.Lang.Array playersWithBestHand = new UnityScript.Lang.Array();
-		if (((int)(howManyRemainingPlayers)) > 1) {
+		if (howManyRemainingPlayers > 1) {
 			kk = ((int)(0));
-			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
-				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
-					string handCards = this.deck.Substring((int)(0), (int)(5));
-					handCards = RuntimeServices.op_Addition(handCards, this.players[((int)(kk))].cards());
+			for (; kk < this.players.Length; kk++) {
+				if (this.players[kk] && this.players[kk].status() == 1) {
+					string handCards = this.deck.Substring(0, 5);
+					handCards = handCards + this.players[kk].cards();
 					string handScore = this.cardScoreThing.cardscore(handCards);
 					// This second pass rescores every active seat so that all ties with the best
 					// hand share the pot.
-					if (((string)(bestHand.Substring((int)(0), (int)(7)))) == ((string)(handScore.Substring((int)(0), (int)(7))))) {
-						playersWithBestHand.Push(this.players[((int)(kk))]);
+					if (bestHand.Substring(0, 7) == handScore.Substring(0, 7)) {
+						playersWithBestHand.Push(this.players[kk]);
 					}
 				}
 			}
 		} else {
 			kk = ((int)(0));
-			for (; ((int)(kk)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
-				if (((((bool)(this.players[kk])) && ((bool)(((int)(this.players[((int)(kk))].status())) == 1))))) {
-					playersWithBestHand.Push(this.players[((int)(kk))]);
+			for (; kk < this.players.Length; kk++) {
+				if (this.players[kk] && this.players[kk].status() == 1) {
+					playersWithBestHand.Push(this.players[kk]);
 				}
 			}
 		}
@@ -179,52 +179,48 @@ UnityEngine.Vector3 position;
 		SeatAvatar myWinningPlayer = null;
 		int winnerCount = playersWithBestHand.length;
 		kk = ((int)(0));
-		for (; ((int)(kk)) < ((int)(winnerCount)); kk++) {
-			object winnerEntry = playersWithBestHand[((int)(kk))];
+		for (; kk < winnerCount; kk++) {
+			object winnerEntry = playersWithBestHand[kk];
 			if(!(winnerEntry is SeatAvatar)) winnerEntry = RuntimeServices.Coerce(winnerEntry, typeof(SeatAvatar));
 			myWinningPlayer = (SeatAvatar)winnerEntry;
 			position = myWinningPlayer.transform.position;
-			positionsOfWinners.Push((UnityEngine.Vector3)(position));
+			positionsOfWinners.Push(position);
 			// Each share is an integer: a pot of 100 among 3 winners gives 33 each, and the
 			// remaining 1 is not paid out before reset clears the pot.
-			winningAmounts.Push((int)(((int)(this.potAmount)) / ((int)(winnerCount))));
+			winningAmounts.Push(this.potAmount / winnerCount);
 		}
 		bool humanwon = false;
 		kk = ((int)(0));
 		string messageToDealer;
-		for (; ((int)(kk)) < ((int)(playersWithBestHand.length)); kk++) {
-			object payoutEntry = playersWithBestHand[((int)(kk))];
+		for (; kk < playersWithBestHand.length; kk++) {
+			object payoutEntry = playersWithBestHand[kk];
 			if(!(payoutEntry is SeatAvatar)) payoutEntry = RuntimeServices.Coerce(payoutEntry, typeof(SeatAvatar));
 			myWinningPlayer = (SeatAvatar)payoutEntry;
 			// Seat 2, the player's, is the one treated as the human player for the mascot reaction.
-			if (((int)(myWinningPlayer.mySeat)) == 2) {
+			if (myWinningPlayer.mySeat == 2) {
 				humanwon = true;
 			}
 			{
-				myWinningPlayer.addMoneyToBalance((int)(RuntimeServices.UnboxInt32(winningAmounts[((int)(kk))])));
+				myWinningPlayer.addMoneyToBalance(RuntimeServices.UnboxInt32(winningAmounts[kk]));
 			}
 			string winnerName = myWinningPlayer.xUsername();
 			messageToDealer = null;
 			// An empty HighestCardString means no showdown happened, so the message leaves out the
 			// hand.
-			if (((string)(HighestCardString)) == ((string)(string.Empty))) {
-				object tookDownMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(winnerName, " took down $"), winningAmounts[((int)(kk))]);
-				if(!(tookDownMessage is string)) tookDownMessage = RuntimeServices.Coerce(tookDownMessage, typeof(string));
-				messageToDealer = (string)tookDownMessage;
+			if (HighestCardString == string.Empty) {
+				messageToDealer = winnerName + " took down $" + winningAmounts[kk];
 			} else {
-				object wonWithMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(winnerName, " won $"), winningAmounts[((int)(kk))]), " with "), HighestCardString);
-				if(!(wonWithMessage is string)) wonWithMessage = RuntimeServices.Coerce(wonWithMessage, typeof(string));
-				messageToDealer = (string)wonWithMessage;
+				messageToDealer = winnerName + " won $" + winningAmounts[kk] + " with " + HighestCardString;
 			}
-			if (((bool)(this.brain))) this.brain.dealerMessage((string)(messageToDealer));
+			if (this.brain) this.brain.dealerMessage(messageToDealer);
 			// Each winner overwrites gameInfo, so in a split pot only the last winner's message
 			// stays on screen. brain receives every message.
-			if (((bool)(this.gameInfo))) this.gameInfo.text = messageToDealer;
+			if (this.gameInfo) this.gameInfo.text = messageToDealer;
 		}
-		if (((bool)(this.simon))) {
+		if (this.simon) {
 			// Any result without seat 2 among the winners counts as a loss for the mascot,
 			// including a pot with no winners.
-			if (((bool)(!humanwon))) {
+			if (!humanwon) {
 				this.simon.lose();
 			} else {
 				this.simon.win();
@@ -232,7 +228,7 @@ UnityEngine.Vector3 position;
 		}
 		System.Array partingChips = positionsOfWinners.ToBuiltin( typeof( UnityEngine.Vector3 ) );
 		System.Array partingChipAmounts = winningAmounts.ToBuiltin( typeof( int ) );
-		ChipStack chipStack = ((ChipStack)(((UnityEngine.Component)(this)).gameObject.GetComponent( "ChipStack" )));
+		ChipStack chipStack = ((ChipStack)(this.gameObject.GetComponent( "ChipStack" )));
 		chipStack.hideShadow();
 		// Chips move to each winner's position. Amounts and positions are index-aligned.
 		chipStack.splitPot((int[])(partingChipAmounts), (UnityEngine.Vector3[])(partingChips));
@@ -243,16 +239,16 @@ UnityEngine.Vector3 position;
 	/// must be at least as long as hand1.
 	/// </summary>
 	public virtual int isFirstHandLarger(string hand1, string hand2) {
-		if (((int)(UnityScript.Lang.Extensions.get_length(hand2))) == 0) return 1;
-		for (int ii = 0;(ii) < ((int)(UnityScript.Lang.Extensions.get_length(hand1))); ii++) {
+		if (hand2.Length == 0) return 1;
+		for (int ii = 0;(ii) < hand1.Length; ii++) {
 			int number1 = ((int)(0));
 			int number2 = ((int)(0));
-			number1 = ((int)(this.ASCIIcharToNum(hand1.Substring((int)(ii), (int)(1)))));
-			number2 = ((int)(this.ASCIIcharToNum(hand2.Substring((int)(ii), (int)(1)))));
-			if (((int)(number1)) > ((int)(number2))) {
+			number1 = this.ASCIIcharToNum(hand1.Substring(ii, 1));
+			number2 = this.ASCIIcharToNum(hand2.Substring(ii, 1));
+			if (number1 > number2) {
 				return 1;
 			}
-			if (((int)(number1)) < ((int)(number2))) {
+			if (number1 < number2) {
 				return -1;
 			}
 		}
@@ -263,7 +259,7 @@ UnityEngine.Vector3 position;
 	/// else, including digits, null or multi-character input, maps to 65 and so ranks equal to 'A'.
 	/// </summary>
 	public virtual int ASCIIcharToNum(string myChar) {
-		if (((myChar) != null) && ((int)(myChar.Length)) == 1 && myChar[0] >= 'A' && myChar[0] <= 'z') {
+		if (myChar != null && myChar.Length == 1 && myChar[0] >= 'A' && myChar[0] <= 'z') {
 			return ((int)(myChar[0]));
 		}
 		return 65;
@@ -280,50 +276,50 @@ UnityEngine.Vector3 position;
 		int totalBetted = ((int)(0));
 		int totalBet = ((int)(0));
 		int ii = ((int)(0));
-		for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(playerGroup))); ii++) {
-			if (((int)(playerGroup[((int)(ii))].myBet)) > ((int)(0))) {
-				if (((bool)((int)(playerGroup[((int)(ii))].status()) > 0))) {
-					this.minBetAmount = ((int)(UnityEngine.Mathf.Min((int)(playerGroup[((int)(ii))].myBet), (int)(this.minBetAmount))));
+		for (; ii < playerGroup.Length; ii++) {
+			if (playerGroup[ii].myBet > 0) {
+				if (playerGroup[ii].status() > 0) {
+					this.minBetAmount = UnityEngine.Mathf.Min(playerGroup[ii].myBet, this.minBetAmount);
 				}
-				totalBetted = ((int)(((int)(totalBetted)) + ((int)(playerGroup[((int)(ii))].myBet))));
+				totalBetted = totalBetted + playerGroup[ii].myBet;
 			}
 		}
 		// With no active bettor nothing is moved, minBetAmount goes back to 0 and the result is
 		// false.
-		if (((int)(this.minBetAmount)) == 1000000000) {
+		if (this.minBetAmount == 1000000000) {
 			this.minBetAmount = ((int)(0));
 			return false;
 		} else {
 			ii = ((int)(0));
-			for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(playerGroup))); ii++) {
-				if (((int)(playerGroup[((int)(ii))].myBet)) > ((int)(0))) {
-					if (((bool)((int)(playerGroup[((int)(ii))].status()) > 0))) {
+			for (; ii < playerGroup.Length; ii++) {
+				if (playerGroup[ii].myBet > 0) {
+					if (playerGroup[ii].status() > 0) {
 						// Example: active bets of 50 and 80 plus a folded 30 give minBetAmount 50.
 						// The pot grows by 50 + 50 + 30 = 130, leaving bets of 0, 30 and 0.
-						this.potAmount = ((int)(((int)(this.potAmount)) + ((int)(this.minBetAmount))));
-						playerGroup[((int)(ii))].myBet = ((int)(((int)(playerGroup[((int)(ii))].myBet)) - ((int)(this.minBetAmount))));
+						this.potAmount = this.potAmount + this.minBetAmount;
+						playerGroup[ii].myBet = playerGroup[ii].myBet - this.minBetAmount;
 						// Only active bettors become contributors eligible for the pot.
-						this.addPlayer(playerGroup[((int)(ii))]);
-					} else if (((int)(playerGroup[((int)(ii))].myBet)) > 0) {
-						this.potAmount = ((int)(((int)(this.potAmount)) + ((int)(playerGroup[((int)(ii))].myBet))));
-						playerGroup[((int)(ii))].myBet = ((int)(0));
+						this.addPlayer(playerGroup[ii]);
+					} else if (playerGroup[ii].myBet > 0) {
+						this.potAmount = this.potAmount + playerGroup[ii].myBet;
+						playerGroup[ii].myBet = 0;
 					}
 				}
 			}
 			ii = ((int)(0));
 			// Runs after addPlayer, so this round's bettors are checked too.
-			for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); ii++) {
-				if (((int)(this.players[((int)(ii))].myBalance)) == 0) {
+			for (; ii < this.players.Length; ii++) {
+				if (this.players[ii].myBalance == 0) {
 					playerOutOfMoney = true;
-					totalBet = ((int)(((int)(totalBet)) + ((int)(this.players[((int)(ii))].myBet))));
+					totalBet = totalBet + this.players[ii].myBet;
 				}
-				if (((int)(this.players[((int)(ii))].myBalance)) == 0) playerOutOfMoney = true;
+				if (this.players[ii].myBalance == 0) playerOutOfMoney = true;
 			}
 			ii = ((int)(0));
 			// Called for every seat in the group, whether it bet or not.
-			for (; ((int)(ii)) < ((int)(UnityScript.Lang.Extensions.get_length(playerGroup))); ii++) playerGroup[((int)(ii))].giveMoneyToPot();
+			for (; ii < playerGroup.Length; ii++) playerGroup[ii].giveMoneyToPot();
 			this.updatePotStats();
-			this.chipAttractor.setAmount((int)(this.potAmount));
+			this.chipAttractor.setAmount(this.potAmount);
 			this.chipAttractor.Attract();
 			return playerOutOfMoney;
 		}
@@ -335,22 +331,22 @@ UnityEngine.Vector3 position;
 	public virtual void addPlayer(SeatAvatar playa) {
 		bool front = true;
 		int kk = ((int)(0));
-		for (kk = 0;(kk) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
-			if (((UnityEngine.Object)(this.players[((int)(kk))])) == ((UnityEngine.Object)(playa))) return;
+		for (kk = 0;(kk) < this.players.Length; kk++) {
+			if (this.players[kk] == playa) return;
 		}
 		UnityScript.Lang.Array result = new UnityScript.Lang.Array();
-		if (((bool)(front))) result.Push(playa);
-		for (kk = 0;(kk) < ((int)(UnityScript.Lang.Extensions.get_length(this.players))); kk++) {
-			result.Push(this.players[((int)(kk))]);
+		if (front) result.Push(playa);
+		for (kk = 0;(kk) < this.players.Length; kk++) {
+			result.Push(this.players[kk]);
 		}
 		this.players = ((SeatAvatar[])(result.ToBuiltin( typeof( SeatAvatar ) )));
 	}
 	public virtual void ShowAmount(int amt) {
-		UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("pot avatar showing ", (object)(amt))));
+		UnityEngine.MonoBehaviour.print("pot avatar showing " + amt);
 	}
 	public virtual void Go() {
-		UnityEngine.MonoBehaviour.print((object)(((string)("Go!"))));
+		UnityEngine.MonoBehaviour.print("Go!");
 	}
-	public new virtual void Main() {
+	public virtual void Main() {
 	}
 }
