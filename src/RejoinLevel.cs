@@ -23,21 +23,19 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 	public int EndingBalance = 500;
 	public int levelToLoad = -1;
 	bool pressed; // Fire1 went down over the button
-	public new virtual void Start() {
-		this.me = ((UnityEngine.GUITexture)(((UnityEngine.Component)(((UnityEngine.Component)(this)).transform)).GetComponent( "GUITexture" )));
-		if (((bool)(this.me))) {
-			int aColor = ((int)(0));
+	public virtual void Start() {
+		this.me = ((UnityEngine.GUITexture)(this.transform.GetComponent( "GUITexture" )));
+		if (this.me) {
+			int aColor = 0;
 			UnityEngine.Color c = this.me.color;
-			float aColor_el;
-			c.a = aColor_el = (float)(aColor);
-			UnityEngine.Color theColor;
-			this.me.color = theColor = c;
+			c.a = aColor;
+			this.me.color = c;
 			this.originalRect = this.me.pixelInset;
 			// A missing "gameInProgress" key reads as 0, so the button removes itself when there
 			// is nothing to rejoin.
-			int gameInProgress = ((int)(UnityEngine.PlayerPrefs.GetInt( "gameInProgress", (int)(0) )));
-			if (((int)(gameInProgress)) == 0) {
-				UnityEngine.Object.Destroy( ((UnityEngine.GameObject)(((UnityEngine.Component)(this)).gameObject)), (float)(0) );
+			int gameInProgress = UnityEngine.PlayerPrefs.GetInt( "gameInProgress", 0 );
+			if (gameInProgress == 0) {
+				UnityEngine.Object.Destroy( this.gameObject, 0 );
 			} else {
 				this.Invoke( "startFadeIn", this.fadeInDelay );
 			}
@@ -45,67 +43,65 @@ public class RejoinLevel : UnityEngine.MonoBehaviour{
 	}
 	public virtual void OnMouseDown() {
 		this.pressed = true;
-		if (((bool)(this.me))) {
+		if (this.me) {
 			// Shrinks from the size recorded at Start, so a repeated press cannot shrink it further.
-			this.me.pixelInset = this.InsetRect((UnityEngine.Rect)(this.originalRect), (float)((this.me.pixelInset.width) - ((this.me.pixelInset.width) * 0.9f)), (float)((this.me.pixelInset.height) - ((this.me.pixelInset.height) * 0.9f)));
+			this.me.pixelInset = this.InsetRect(this.originalRect, this.me.pixelInset.width - this.me.pixelInset.width * 0.9f, this.me.pixelInset.height - this.me.pixelInset.height * 0.9f);
 		}
 	}
 	public virtual UnityEngine.Rect InsetRect(UnityEngine.Rect r, float amountX, float amountY) {
-		r.x += ((float)((amountX) / 2f));
-		r.y += ((float)((amountY) / 2f));
-		r.width -= ((float)(amountX));
-		r.height -= ((float)(amountY));
+		r.x += amountX / 2f;
+		r.y += amountY / 2f;
+		r.width -= amountX;
+		r.height -= amountY;
 		return r;
 	}
 	public virtual void startFadeIn() {
-		this.fadedIn = (int)(0);
+		this.fadedIn = 0;
 	}
 	/// <summary>
 	/// Same fade as Quit: +0.01 alpha per frame until about 0.8, then full.
 	/// </summary>
 	public virtual void fadeIn() {
-		if (((float)(this.fadedIn)) != ((float)(1f))) {
-			if (((float)(this.fadedIn)) < ((float)(0.8f))) {
-				this.fadedIn = ((float)(((float)(this.fadedIn)) + ((float)(0.01f))));
+		if (this.fadedIn != 1f) {
+			if (this.fadedIn < 0.8f) {
+				this.fadedIn = this.fadedIn + 0.01f;
 			} else {
 				this.fadedIn = 1f;
 			}
 			float aColor = this.fadedIn;
 			UnityEngine.Color c = this.me.color;
-			float aColor_el;
-			c.a = aColor_el = (float)(aColor);
-			UnityEngine.Color theColor;
-			this.me.color = theColor = c;
+			c.a = aColor;
+			this.me.color = c;
 		}
 	}
 	public virtual void OnMouseUp() {
-		if (((bool)(this.me))) {
+		if (this.me) {
 			this.me.pixelInset = this.originalRect;
 		}
 		// The level load is delayed one second after release.
-		this.Invoke( "goDoIt", (float)(1) );
+		this.Invoke( "goDoIt", 1 );
 	}
-	public new virtual void Update() {
-		if (((bool)(this.me))) {
-			if (((float)(this.fadedIn)) != ((float)(1f))) {
+	public virtual void Update() {
+		if (this.me) {
+			if (this.fadedIn != 1f) {
 				this.fadeIn();
 			}
 			// OnMouseDown and OnMouseUp are driven from here by Fire1 presses that hit the texture
 			// and by releases over it that end such a press.
-			if (((bool)(UnityEngine.Input.GetButtonDown( "Fire1" ))) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
+			if (UnityEngine.Input.GetButtonDown( "Fire1" ) && this.me.HitTest(UnityEngine.Input.mousePosition))  {
 				this.OnMouseDown();
 			}
-			if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" ))) && ((bool)(this.pressed)) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
+			if (UnityEngine.Input.GetButtonUp( "Fire1" ) && this.pressed && this.me.HitTest(UnityEngine.Input.mousePosition))  {
 				this.OnMouseUp();
 			}
-			if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))) this.pressed = false;
+			if (UnityEngine.Input.GetButtonUp( "Fire1" )) this.pressed = false;
 		}
 	}
 	public virtual void goDoIt() {
-		int gameInProgress = ((int)(UnityEngine.PlayerPrefs.GetInt( "gameInProgress", (int)(0) )));
-		UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("loading game in progress now. It says it is... ", (object)(gameInProgress))));
+		int gameInProgress = UnityEngine.PlayerPrefs.GetInt( "gameInProgress", 0 );
+		UnityEngine.MonoBehaviour.print("loading game in progress now. It says it is... " + gameInProgress);
 		UnityEngine.Application.LoadLevel( this.myLevelName );
 	}
-	public new virtual void Main() {
+	public virtual void Main() {
 	}
 }
