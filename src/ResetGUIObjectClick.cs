@@ -16,30 +16,30 @@ public class ResetGUIObjectClick : UnityEngine.MonoBehaviour{
 	/// <summary>
 	/// A "CommandString" object with a GUIText must exist or Start throws.
 	/// </summary>
-	public new virtual void Start() {
-		this.me = ((UnityEngine.GUITexture)(((UnityEngine.Component)(((UnityEngine.Component)(this)).transform)).GetComponent( "GUITexture" )));
+	public virtual void Start() {
+		this.me = ((UnityEngine.GUITexture)(this.transform.GetComponent( "GUITexture" )));
 		this.commandString = UnityEngine.GameObject.Find( "CommandString" );
 		this.commandStringText = ((UnityEngine.GUIText)(this.commandString.GetComponent( "GUIText" )));
 	}
-	public new virtual void Update() {
-		if (((bool)(this.me)) && ((bool)(UnityEngine.Input.GetButtonDown( "Fire1" )))  && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition))))) this.pressed = true;
+	public virtual void Update() {
+		if (this.me && UnityEngine.Input.GetButtonDown( "Fire1" )  && this.me.HitTest(UnityEngine.Input.mousePosition)) this.pressed = true;
 		// Only a release that ends a press on the texture counts.
-		if (((bool)(this.me)) && ((bool)(UnityEngine.Input.GetButtonUp( "Fire1" ))) && ((bool)(this.pressed)) && ((bool)(((UnityEngine.GUIElement)(this.me)).HitTest((UnityEngine.Vector3)(UnityEngine.Input.mousePosition)))))  {
+		if (this.me && UnityEngine.Input.GetButtonUp( "Fire1" ) && this.pressed && this.me.HitTest(UnityEngine.Input.mousePosition))  {
 			this.OnMouseUp();
 		}
-		if (((bool)(UnityEngine.Input.GetButtonUp( "Fire1" )))) this.pressed = false;
+		if (UnityEngine.Input.GetButtonUp( "Fire1" )) this.pressed = false;
 	}
 	public virtual void OnMouseUp() {
-		UnityEngine.MonoBehaviour.print((object)(this.gameObject.name));
+		UnityEngine.MonoBehaviour.print(this.gameObject.name);
 		this.commandStringText.text = string.Empty;
 		UnityEngine.GameObject[] respawns = null;
 		// Every object tagged "Respawn" must carry a GUITexture. Each one is set to mid grey at
 		// full alpha.
 		respawns = UnityEngine.GameObject.FindGameObjectsWithTag( "Respawn" );
-		for (int ii = 0;(ii) < ((int)(UnityScript.Lang.Extensions.get_length(respawns))); ii++) {
-			UnityEngine.GameObject aSquare = respawns[((int)(ii))];
+		for (int ii = 0;ii < respawns.Length; ii++) {
+			UnityEngine.GameObject aSquare = respawns[ii];
 			UnityEngine.GUITexture gt = ((UnityEngine.GUITexture)(aSquare.GetComponent( "GUITexture" )));
-			gt.color = new UnityEngine.Color((float)(0.5f), (float)(0.5f), (float)(0.5f), (float)(1));
+			gt.color = new UnityEngine.Color(0.5f, 0.5f, 0.5f, 1);
 		}
 	}
 	/// <summary>
@@ -48,15 +48,15 @@ public class ResetGUIObjectClick : UnityEngine.MonoBehaviour{
 	/// </summary>
 	public virtual string numToChar(string num) {
 		string myChar = null;
-		int code = ((int)(0));
-		if (int.TryParse(num, out code) && ((string)(code.ToString())) == ((string)(num)) && ((int)(code)) >= 65 && ((int)(code)) <= 122 && ((int)(code)) != 92) {
+		int code = 0;
+		if (int.TryParse(num, out code) && code.ToString() == num && code >= 65 && code <= 122 && code != 92) {
 			myChar = ((char)(code)).ToString();
 		} else {
 			myChar = "0";
-			UnityEngine.MonoBehaviour.print((object)(RuntimeServices.op_Addition("Error says num is ", num)));
+			UnityEngine.MonoBehaviour.print("Error says num is " + num);
 		}
 		return myChar;
 	}
-	public new virtual void Main() {
+	public virtual void Main() {
 	}
 }
