@@ -17,8 +17,8 @@ public class SendMessageToBrain : MonoBehaviour
 
 	public virtual void Start()
 	{
-		me = (GUITexture)((Component)this.transform).GetComponent("GUITexture");
-		if ((bool)me)
+		me = (GUITexture)this.transform.GetComponent("GUITexture");
+		if (me)
 		{
 			int alpha = 0;
 			Color color = me.color;
@@ -31,17 +31,17 @@ public class SendMessageToBrain : MonoBehaviour
 		}
 		// Captured once here. A press shrinks the button to 90% of this scale, and release
 		// restores it.
-		originalScale = ((Component)this).transform.localScale;
+		originalScale = this.transform.localScale;
 	}
 
 	public virtual void xMouseDown()
 	{
-		((Component)this).transform.localScale = originalScale * 0.9f;
+		this.transform.localScale = originalScale * 0.9f;
 	}
 
 	public virtual void xMouseLeave()
 	{
-		((Component)this).transform.localScale = originalScale;
+		this.transform.localScale = originalScale;
 	}
 
 	public virtual void xMouseUp()
@@ -96,13 +96,13 @@ public class SendMessageToBrain : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)me)
+		if (me)
 		{
 			if (fadedIn != 1f)
 			{
 				fadeIn();
 			}
-			if (Input.GetButtonDown("Fire1") && ((GUIElement)me).HitTest(Input.mousePosition))
+			if (Input.GetButtonDown("Fire1") && me.HitTest(Input.mousePosition))
 			{
 				pressed = true;
 				xMouseDown();
@@ -112,7 +112,7 @@ public class SendMessageToBrain : MonoBehaviour
 			if (Input.GetButtonUp("Fire1") && pressed)
 			{
 				pressed = false;
-				if (((GUIElement)me).HitTest(Input.mousePosition)) xMouseUp(); else xMouseLeave();
+				if (me.HitTest(Input.mousePosition)) xMouseUp(); else xMouseLeave();
 			}
 		}
 	}
