@@ -11,26 +11,24 @@ public class SendMessageToMultiple : MonoBehaviour
 
 	public virtual void Start()
 	{
-		originalScale = ((Component)this).transform.localScale;
+		originalScale = this.transform.localScale;
 	}
 
 	public virtual void xMouseDown()
 	{
-		((Component)this).transform.localScale = originalScale * 0.9f;
+		this.transform.localScale = originalScale * 0.9f;
 	}
 
 	public virtual void xMouseUp()
 	{
-		((Component)this).transform.localScale = originalScale;
+		this.transform.localScale = originalScale;
 		goDoIt();
 	}
 
 	public virtual void goDoIt()
 	{
 		int index = 0;
-		int count = 0;
-		count = brain.Length;
-		index = 0;
+		int count = brain.Length;
 		// Every target gets the command before any charge is used.
 		while (index < count)
 		{
@@ -45,7 +43,7 @@ public class SendMessageToMultiple : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("Cheat", cheats - 1);
 		}
-		((Component)this).gameObject.SetActiveRecursively(false);
+		this.gameObject.SetActiveRecursively(false);
 	}
 
 	public virtual void Main()
