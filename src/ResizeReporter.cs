@@ -7,12 +7,12 @@ using Boo.Lang;
 /// </summary>
 [Serializable]
 public class ResizeReporter : UnityEngine.MonoBehaviour{
-	public new virtual void Start() {
+	public virtual void Start() {
 		
 	}
-	public new virtual void Update() {
+	public virtual void Update() {
 		
 	}
-	public new virtual void Main() {
+	public virtual void Main() {
 	}
 }
