@@ -23,10 +23,9 @@ public class SM_rotateThis : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool tempLocal = true;
         // Exactly one branch runs. Local axes are used when local is true, and world axes
         // otherwise.
-        if (local == tempLocal)
+        if (local)
             transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);
         if (!(local))
             transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime, Space.World);
