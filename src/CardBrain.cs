@@ -154,7 +154,7 @@ public partial class CardBrain : MonoBehaviour
 	/// </summary>
 	public virtual void updateText(string dText)
 	{
-		if (UnityScript.Lang.Extensions.get_length(dText) > 0)
+		if (dText.Length > 0)
 		{
 			// Splits on "\n" only, so text with Windows line endings keeps a trailing '\r' on each
 			// line.
@@ -199,7 +199,7 @@ public partial class CardBrain : MonoBehaviour
 		if (Input.GetKeyUp(KeyCode.UpArrow))
 		{
 			dealer++;
-			if (dealer >= UnityScript.Lang.Extensions.get_length(players))
+			if (dealer >= players.Length)
 			{
 				dealer = 0;
 			}
@@ -215,7 +215,7 @@ public partial class CardBrain : MonoBehaviour
 			// it again to the pf seat, so pf decides where the spotlight ends up.
 			nextTurn(0);
 			pf++;
-			if (pf >= UnityScript.Lang.Extensions.get_length(players))
+			if (pf >= players.Length)
 			{
 				pf = 0;
 			}
@@ -574,7 +574,7 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void doThis(object theData)
 	{
-		mySocketSend((string)RuntimeServices.Coerce("h" + PlayerID + "|" + ArrayLoc + "|" + theData + "|0", typeof(string)));
+		mySocketSend("h" + PlayerID + "|" + ArrayLoc + "|" + theData + "|0");
 	}
 
 	/// <summary>
@@ -800,7 +800,7 @@ public partial class CardBrain : MonoBehaviour
 		if (style == 0)
 		{
 			var highestBet = maxBetSoFar;
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length(players); i++)
+			for (int i = 0; i < players.Length; i++)
 			{
 				// A player still owes chips only if the seat is occupied, has status 1, has chips
 				// left and has bet less than maxBetSoFar. All-in players, with a zero balance,
@@ -858,7 +858,7 @@ public partial class CardBrain : MonoBehaviour
 	{
 		int i;
 		var count = 0;
-		for (i = 0; (i) < (UnityScript.Lang.Extensions.get_length(players)); i++)
+		for (i = 0; i < players.Length; i++)
 		{
 			if (players[i] && players[i].status() == 1)
 			{
@@ -876,7 +876,7 @@ public partial class CardBrain : MonoBehaviour
 	{
 		int i;
 		var count = 0;
-		for (i = 0; (i) < (UnityScript.Lang.Extensions.get_length(players)); i++)
+		for (i = 0; i < players.Length; i++)
 		{
 			if (players[i] && (players[i].status() == 1 && players[i].balance() > 0))
 			{
@@ -1315,11 +1315,11 @@ public partial class CardBrain : MonoBehaviour
 		var next = currentPlayer;
 		next++;
 		// Wraps past the last seat to 0 so the first loop never starts past the end of the array.
-		if (next >= UnityScript.Lang.Extensions.get_length(players))
+		if (next >= players.Length)
 		{
 			next = 0;
 		}
-		for (; (next) < (UnityScript.Lang.Extensions.get_length(players)); next++)
+		for (; next < players.Length; next++)
 		{
 			if (CanGo(gid, next))
 			{
@@ -1330,7 +1330,7 @@ public partial class CardBrain : MonoBehaviour
 		// Second pass from seat 0 picks up seats before the starting point that the first loop
 		// could not reach.
 		next = 0;
-		for (; (next) < (UnityScript.Lang.Extensions.get_length(players)); next++)
+		for (; next < players.Length; next++)
 		{
 			if (CanGo(gid, next))
 			{
@@ -1340,7 +1340,7 @@ public partial class CardBrain : MonoBehaviour
 		}
 		// Reached only when CanGo rejects every seat. Seat 0 is returned anyway, so callers still
 		// get a valid index.
-		print((("Error in whoGoesNext for game:" + gid) + ". No valid players found! Total players:" + UnityScript.Lang.Extensions.get_length(players)));
+		print((("Error in whoGoesNext for game:" + gid) + ". No valid players found! Total players:" + players.Length));
 		return 0;
 	}
 
