@@ -237,7 +237,7 @@ public partial class CardBrain : MonoBehaviour
 		string line = conversation[currentLine];
 		if (displayBox)
 		{
-			displayBox.text = line.Substring(2, (line.Length) - (2));
+			displayBox.text = line.Substring(2, line.Length - 2);
 		}
 	}
 
@@ -295,7 +295,7 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void moveSpotlight(int who)
 	{
-		print(("moving player spotlight to seat " + who));
+		print("moving player spotlight to seat " + who);
 		var playerObject = gameObjectForPlayer(who);
 		spotlight.transform.position = playerObject.transform.position;
 	}
@@ -307,12 +307,12 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void ChatboxMessage(string message)
 	{
-		print(("Dealer --> " + message));
+		print("Dealer --> " + message);
 	}
 
 	public virtual void dealerMessage(string message)
 	{
-		print(("Dealer --> " + message));
+		print("Dealer --> " + message);
 	}
 
 	public virtual void showTen()
@@ -362,7 +362,7 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void updatePot(int amount)
 	{
-		print(("The Pot now stands at " + amount));
+		print("The Pot now stands at " + amount);
 	}
 
 	public virtual void hideOptions()
@@ -372,7 +372,7 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void removeUser(int id)
 	{
-		print(("remove user at seat " + id));
+		print("remove user at seat " + id);
 	}
 
 	/// <summary>
@@ -418,12 +418,12 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void updateBalance(int theBalance)
 	{
-		print(("player balance is: " + theBalance));
+		print("player balance is: " + theBalance);
 	}
 
 	public virtual void updateBank()
 	{
-		print(("bank balance is: " + bank));
+		print("bank balance is: " + bank);
 	}
 
 	/// <summary>
@@ -447,7 +447,7 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void mySocketSend(string msg)
 	{
-		print(("send" + msg));
+		print("send" + msg);
 	}
 
 	public virtual void leaveTable()
@@ -569,7 +569,7 @@ public partial class CardBrain : MonoBehaviour
 
 	public virtual void loadFlop(string cards)
 	{
-		print((("load the flop..." + cards)));
+		print("load the flop..." + cards);
 	}
 
 	public virtual void doThis(object theData)
@@ -582,7 +582,7 @@ public partial class CardBrain : MonoBehaviour
 	/// </summary>
 	public virtual GameObject gameObjectForPlayer(int who)
 	{
-		return (players[who]).gameObject;
+		return players[who].gameObject;
 	}
 
 	/// <summary>
@@ -598,7 +598,7 @@ public partial class CardBrain : MonoBehaviour
 	public virtual void showBuck()
 	{
 		buck.transform.position = positionForPlayer(dealer);
-		print(("Show the buck at seat " + dealer));
+		print("Show the buck at seat " + dealer);
 	}
 
 	public virtual void shuffleCards()
@@ -1068,7 +1068,7 @@ public partial class CardBrain : MonoBehaviour
 								// to 2 are the flop, 3 is the turn and 4 is the river. The string
 								// must be at least five characters long or these Substring calls
 								// throw.
-								print((("show the flop: " + flop.Substring(0, 3))));
+								print("show the flop: " + flop.Substring(0, 3));
 							}
 						}
 						else
@@ -1081,7 +1081,7 @@ public partial class CardBrain : MonoBehaviour
 							{
 								timesupat = Time.time + 30;
 								theRound = 3;
-								print((("show the flop: " + flop.Substring(0, 3))));
+								print("show the flop: " + flop.Substring(0, 3));
 							}
 						}
 					}
@@ -1102,7 +1102,7 @@ public partial class CardBrain : MonoBehaviour
 									movemoneytopot(gameID);
 									justchecked = false;
 									theRound = 5;
-									print((("show the turn: " + flop.Substring(3, 1))));
+									print("show the turn: " + flop.Substring(3, 1));
 								}
 								else
 								{
@@ -1113,7 +1113,7 @@ public partial class CardBrain : MonoBehaviour
 									{
 										timesupat = Time.time + 30;
 										theRound = 5;
-										print((("show the turn again? : " + flop.Substring(3, 1))));
+										print("show the turn again? : " + flop.Substring(3, 1));
 									}
 								}
 							}
@@ -1134,7 +1134,7 @@ public partial class CardBrain : MonoBehaviour
 											movemoneytopot(gameID);
 											timesupat = Time.time + 30;
 											theRound = 7;
-											print((("show the river : " + flop.Substring(4, 1))));
+											print("show the river : " + flop.Substring(4, 1));
 										}
 										else
 										{
@@ -1146,7 +1146,7 @@ public partial class CardBrain : MonoBehaviour
 												timesupat = Time.time + 30;
 												justchecked = false;
 												theRound = 7;
-												print((("show the river again ? : " + flop.Substring(4, 1))));
+												print("show the river again ? : " + flop.Substring(4, 1));
 											}
 										}
 									}
@@ -1214,7 +1214,7 @@ public partial class CardBrain : MonoBehaviour
 														{
 															if (remaining >= 5)
 															{
-																remaining = remaining - (1);
+																remaining = remaining - 1;
 																timeout = remaining;
 															}
 															else
@@ -1231,7 +1231,7 @@ public partial class CardBrain : MonoBehaviour
 															// Time.time serves as a per-hand number, so two
 															// hands that reset in the same frame would share it.
 															gameNumber = Time.time;
-															print((("ZZ" + gameNumber)));
+															print("ZZ" + gameNumber);
 															botsLeave(gameID);
 															resetHPlayerInfo(gameID);
 															incrementDealer(gameID);
@@ -1258,7 +1258,7 @@ public partial class CardBrain : MonoBehaviour
 			}
 			// Logs the round on every call that does not take the single-winner path, including
 			// calls that left the round unchanged.
-			print((("update game list? Round :" + theRound)));
+			print("update game list? Round :" + theRound);
 		}
 	}
 
@@ -1323,7 +1323,7 @@ public partial class CardBrain : MonoBehaviour
 		{
 			if (CanGo(gid, next))
 			{
-				print((("who goes next is " + next)));
+				print("who goes next is " + next);
 				return next;
 			}
 		}
@@ -1334,13 +1334,13 @@ public partial class CardBrain : MonoBehaviour
 		{
 			if (CanGo(gid, next))
 			{
-				print((("who goes next is " + next)));
+				print("who goes next is " + next);
 				return next;
 			}
 		}
 		// Reached only when CanGo rejects every seat. Seat 0 is returned anyway, so callers still
 		// get a valid index.
-		print((("Error in whoGoesNext for game:" + gid) + ". No valid players found! Total players:" + players.Length));
+		print("Error in whoGoesNext for game:" + gid + ". No valid players found! Total players:" + players.Length);
 		return 0;
 	}
 
