@@ -219,10 +219,10 @@ public partial class CardBrain : MonoBehaviour
 			{
 				pf = 0;
 			}
-			var tnode = gameObjectForPlayer(pf);
+			var playerObject = gameObjectForPlayer(pf);
 			// Needs a SeatAvatar object in players[pf], or gameObjectForPlayer throws on the empty
 			// seat.
-			var avatar = (SeatAvatar)tnode.GetComponent("SeatAvatar");
+			var avatar = (SeatAvatar)playerObject.GetComponent("SeatAvatar");
 			avatar.yourTurn("A", 5);
 			moveSpotlight(pf);
 		}
@@ -653,14 +653,14 @@ public partial class CardBrain : MonoBehaviour
 		print("split the pot");
 	}
 
-	public virtual void seeThis(int thisPlayer, string l1, string l2)
+	public virtual void seeThis(int thisPlayer, string amount, string bankAfter)
 	{
-		print("player " + thisPlayer + " sees " + l1 + " and " + l2);
+		print("player " + thisPlayer + " sees " + amount + " and " + bankAfter);
 	}
 
-	public virtual void raiseThis(int thisPlayer, string l1, string l2)
+	public virtual void raiseThis(int thisPlayer, string amount, string bankAfter)
 	{
-		print("player " + thisPlayer + " raised " + l1 + " and " + l2);
+		print("player " + thisPlayer + " raised " + amount + " and " + bankAfter);
 	}
 
 	public virtual void muckuser(int seat)
