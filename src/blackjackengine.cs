@@ -179,11 +179,11 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     public virtual void deal()
     {
         int i = 0;
-        int num = this.playerCardObjects.Length;
+        int cardSlots = this.playerCardObjects.Length;
         this.potStack.setAmount(0);
         this.winnerStack.setAmount(0);
         this.blackJackStack.setAmount(0);
-        for (i = 0; i < num; i++)
+        for (i = 0; i < cardSlots; i++)
         {
             this.playerCardObjects[i].moveBack();
             this.dealerCardObjects[i].moveBack();
@@ -221,21 +221,21 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual string dollars(string input)
     {
-        string text = string.Empty;
-        int num = 0;
+        string formatted = string.Empty;
+        int digitsInGroup = 0;
         for (int i = 0; i < input.Length; i++)
         {
-            if (num == 3)
+            if (digitsInGroup == 3)
             {
-                num = 0;
-                text = "," + text;
+                digitsInGroup = 0;
+                formatted = "," + formatted;
             }
 
-            num++;
-            text = input.Substring(input.Length - 1 - i, 1) + text;
+            digitsInGroup++;
+            formatted = input.Substring(input.Length - 1 - i, 1) + formatted;
         }
 
-        return text;
+        return formatted;
     }
 
     /// <summary>
@@ -319,9 +319,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     public virtual void addMoneyToBalance(int xamt)
     {
         this.chipAttractor.Attract();
-        UnityEngine.GameObject[] array = UnityEngine.GameObject.FindGameObjectsWithTag("Chip");
-        int num = 0;
-        int num2 = array.Length;
+        UnityEngine.GameObject[] tableChips = UnityEngine.GameObject.FindGameObjectsWithTag("Chip");
+        int i = 0;
+        int chipCount = tableChips.Length;
         if (xamt > 100000)
         {
                 this.dinkAmount = 10000;
@@ -347,23 +347,23 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 this.dinkAmount = 1;
             }
 
-        num = 0;
+        i = 0;
         while (true)
         {
-            if (num < num2)
+            if (i < chipCount)
             {
-                UnityEngine.Object.Destroy(array[num], 1f);
-                num++;
+                UnityEngine.Object.Destroy(tableChips[i], 1f);
+                i++;
                 continue;
             }
 
-            num = 0;
+            i = 0;
             while (true)
             {
-                if (num < xamt / this.dinkAmount)
+                if (i < xamt / this.dinkAmount)
                 {
-                    this.Invoke("dinkIt", 1 + num * 0.1f);
-                    num++;
+                    this.Invoke("dinkIt", 1 + i * 0.1f);
+                    i++;
                     continue;
                 }
 
@@ -371,7 +371,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 this.visibleBalance += xamt % this.dinkAmount;
                 // Betting reopens after the last tick. With n ticks that is 3 + n * 0.1 s, about 2
                 // s after the count ends.
-                this.Invoke("wagerThis", 3 + num * 0.1f);
+                this.Invoke("wagerThis", 3 + i * 0.1f);
                 this.balance += xamt;
                 if (this.balance < 0)
                 {
@@ -825,45 +825,45 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void sweepCards()
     {
-        int num = 0;
-        int num2 = 0;
-        num2 = this.userCards.Length;
-        num = 0;
+        int i = 0;
+        int cardCount = 0;
+        cardCount = this.userCards.Length;
+        i = 0;
         while (true)
         {
-            if (num >= num2)
+            if (i >= cardCount)
             {
                 break;
             }
 
-            this.playerCardObjects[num].moveBack();
-            num++;
+            this.playerCardObjects[i].moveBack();
+            i++;
         }
 
-        num2 = this.dealerCards.Length;
-        num = 0;
+        cardCount = this.dealerCards.Length;
+        i = 0;
         while (true)
         {
-            if (num >= num2)
+            if (i >= cardCount)
             {
                 break;
             }
 
-            this.dealerCardObjects[num].moveBack();
-            num++;
+            this.dealerCardObjects[i].moveBack();
+            i++;
         }
 
-        num2 = this.dealerCards.Length;
-        num = 0;
+        cardCount = this.dealerCards.Length;
+        i = 0;
         while (true)
         {
-            if (num >= num2)
+            if (i >= cardCount)
             {
                 break;
             }
 
-            this.dealerCardObjects[num].moveBack();
-            num++;
+            this.dealerCardObjects[i].moveBack();
+            i++;
         }
     }
 
@@ -909,12 +909,12 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void wagerUI(bool instant)
     {
-        int num = this.playerCardObjects.Length;
-        int num2 = 0;
-        num2 = 0;
+        int cardSlots = this.playerCardObjects.Length;
+        int i = 0;
+        i = 0;
         while (true)
         {
-            if (num2 >= num)
+            if (i >= cardSlots)
             {
                 this.DoneButton.active = true;
                 this.showWagerChips();
@@ -931,9 +931,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 break;
             }
 			
-            this.playerCardObjects[num2].setValueOfPlayingCard("91");
-            this.dealerCardObjects[num2].setValueOfPlayingCard("91");
-            num2++;
+            this.playerCardObjects[i].setValueOfPlayingCard("91");
+            this.dealerCardObjects[i].setValueOfPlayingCard("91");
+            i++;
         }
     }
 
@@ -943,15 +943,15 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void cheat()
     {
-        int num = 0;
-        num = 0;
+        int i = 0;
+        i = 0;
         while (true)
         {
-            if (num < 2)
+            if (i < 2)
             {
-                string orgCardValue = this.dealerCards.Substring(num, 1);
-                this.dealerCardObjects[num].setValueOfPlayingCardToChar(orgCardValue);
-                num++;
+                string orgCardValue = this.dealerCards.Substring(i, 1);
+                this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCardValue);
+                i++;
                 continue;
             }
 
