@@ -521,66 +521,66 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             return;
         }
 
-        string text = string.Empty;
-        int num = 0;
+        string shuffled = string.Empty;
+        int i = 0;
         while (true)
         {
-            if (num < this.deck.Length)
+            if (i < this.deck.Length)
             {
                 if (UnityEngine.Random.Range(0, 100) > 50)
                 {
-                    text = this.deck.Substring(num, 1) + text;
+                    shuffled = this.deck.Substring(i, 1) + shuffled;
                 }
                 else
                 {
-                    text += this.deck.Substring(num, 1);
+                    shuffled += this.deck.Substring(i, 1);
                 }
 
-                num++;
+                i++;
                 continue;
             }
 
-            this.deck = text;
-            text = string.Empty;
-            num = 0;
+            this.deck = shuffled;
+            shuffled = string.Empty;
+            i = 0;
             while (true)
             {
-                if (num < this.deck.Length)
+                if (i < this.deck.Length)
                 {
                     if (UnityEngine.Random.Range(0, 100) > 50)
                     {
-                        text = this.deck.Substring(num, 1) + text;
+                        shuffled = this.deck.Substring(i, 1) + shuffled;
                     }
                     else
                     {
-                        text += this.deck.Substring(num, 1);
+                        shuffled += this.deck.Substring(i, 1);
                     }
 
-                    num++;
+                    i++;
                     continue;
                 }
 
-                this.deck = text;
-                text = string.Empty;
-                num = 0;
+                this.deck = shuffled;
+                shuffled = string.Empty;
+                i = 0;
                 while (true)
                 {
-                    if (num < this.deck.Length)
+                    if (i < this.deck.Length)
                     {
                         if (UnityEngine.Random.Range(0, 100) > 50)
                         {
-                            text = this.deck.Substring(num, 1) + text;
+                            shuffled = this.deck.Substring(i, 1) + shuffled;
                         }
                         else
                         {
-                            text += this.deck.Substring(num, 1);
+                            shuffled += this.deck.Substring(i, 1);
                         }
 
-                        num++;
+                        i++;
                         continue;
                     }
 
-                    this.deck = text;
+                    this.deck = shuffled;
                     // These adjustments work on the final order, so they must run after the last
                     // pass.
                     this.preventSplit();
