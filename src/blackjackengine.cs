@@ -601,35 +601,35 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void preventSplit()
     {
-        string value = this.deck;
-        string text = value.Substring(0, 1);
-        string text2 = this.CardName(value.Substring(0, 1));
-        string text3 = value.Substring(0, 1);
-        string text4 = this.CardName(value.Substring(1, 1));
-        if (text2 == text4)
+        string oldDeck = this.deck;
+        string firstCard = oldDeck.Substring(0, 1);
+        string firstName = this.CardName(oldDeck.Substring(0, 1));
+        string secondCard = oldDeck.Substring(0, 1);
+        string secondName = this.CardName(oldDeck.Substring(1, 1));
+        if (firstName == secondName)
         {
-            text4 = this.CardName(value.Substring(20, 1));
-            text3 = value.Substring(20, 1);
-            if (text2 == text4)
+            secondName = this.CardName(oldDeck.Substring(20, 1));
+            secondCard = oldDeck.Substring(20, 1);
+            if (firstName == secondName)
             {
-                text4 = this.CardName(value.Substring(21, 1));
-                text3 = value.Substring(21, 1);
+                secondName = this.CardName(oldDeck.Substring(21, 1));
+                secondCard = oldDeck.Substring(21, 1);
             }
 
-            if (text2 == text4)
+            if (firstName == secondName)
             {
-                text4 = this.CardName(value.Substring(22, 1));
-                text3 = value.Substring(22, 1);
+                secondName = this.CardName(oldDeck.Substring(22, 1));
+                secondCard = oldDeck.Substring(22, 1);
             }
 
-            if (text2 == text4)
+            if (firstName == secondName)
             {
-                text4 = this.CardName(value.Substring(23, 1));
-                text3 = value.Substring(23, 1);
+                secondName = this.CardName(oldDeck.Substring(23, 1));
+                secondCard = oldDeck.Substring(23, 1);
             }
 
             // The rebuilt deck is 1 + 1 + 50 characters, so the length stays 52.
-            this.deck = text + text3 + value.Substring(2, 50);
+            this.deck = firstCard + secondCard + oldDeck.Substring(2, 50);
         }
     }
 
@@ -639,35 +639,35 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void preventInsurance()
     {
-        string value = this.deck;
-        string text = value.Substring(3, 1);
-        string text2 = this.CardName(text);
-        string text3 = string.Empty;
-        string text4 = string.Empty;
-        if (text2 == "Ace")
+        string oldDeck = this.deck;
+        string upCard = oldDeck.Substring(3, 1);
+        string upCardName = this.CardName(upCard);
+        string replacement = string.Empty;
+        string replacementName = string.Empty;
+        if (upCardName == "Ace")
         {
-            text4 = this.CardName(value.Substring(20, 1));
-            text3 = value.Substring(20, 1);
-            if ("Ace" == text4)
+            replacementName = this.CardName(oldDeck.Substring(20, 1));
+            replacement = oldDeck.Substring(20, 1);
+            if ("Ace" == replacementName)
             {
-                text4 = this.CardName(value.Substring(21, 1));
-                text3 = value.Substring(21, 1);
+                replacementName = this.CardName(oldDeck.Substring(21, 1));
+                replacement = oldDeck.Substring(21, 1);
             }
 
-            if ("Ace" == text4)
+            if ("Ace" == replacementName)
             {
-                text4 = this.CardName(value.Substring(22, 1));
-                text3 = value.Substring(22, 1);
+                replacementName = this.CardName(oldDeck.Substring(22, 1));
+                replacement = oldDeck.Substring(22, 1);
             }
 
-            if ("Ace" == text4)
+            if ("Ace" == replacementName)
             {
-                text4 = this.CardName(value.Substring(23, 1));
-                text3 = value.Substring(23, 1);
+                replacementName = this.CardName(oldDeck.Substring(23, 1));
+                replacement = oldDeck.Substring(23, 1);
             }
 
             // The rebuilt deck is 3 + 1 + 48 characters, so the length stays 52.
-            this.deck = value.Substring(0, 3) + text3 + value.Substring(4, 48);
+            this.deck = oldDeck.Substring(0, 3) + replacement + oldDeck.Substring(4, 48);
         }
     }
 
