@@ -722,26 +722,26 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     {
         UnityEngine.MonoBehaviour.print("finding a winner" + UnityEngine.Time.realtimeSinceStartup);
         UnityEngine.GameObject[] chips = UnityEngine.GameObject.FindGameObjectsWithTag("Chip");
-        int num = 0;
-        int num2 = this.userScore;
-        int num3 = this.dealerScore;
-        if (num2 > 21)
+        int i = 0;
+        int playerTotal = this.userScore;
+        int dealerTotal = this.dealerScore;
+        if (playerTotal > 21)
         {
-            num2 = -1;
+            playerTotal = -1;
         }
 
-        if (num3 > 21)
+        if (dealerTotal > 21)
         {
-            num3 = 0;
+            dealerTotal = 0;
         }
 
-        int num4 = chips.Length;
-        if (num2 == num3)
+        int chipCount = chips.Length;
+        if (playerTotal == dealerTotal)
         {
             this.masterScoreTextMesh.text = "Push!";
-            for (num = 0; num < num4; num++)
+            for (i = 0; i < chipCount; i++)
             {
-                UnityEngine.Object.Destroy(chips[num], 1f);
+                UnityEngine.Object.Destroy(chips[i], 1f);
             }
 
             // On a push the stake is returned directly, with no tick animation, so the shown
@@ -752,7 +752,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             this.Invoke("wagerThis", 4f);
             this.visibleBalance = this.balance;
         }
-        else if (num2 > num3)
+        else if (playerTotal > dealerTotal)
         {
             this.masterScoreTextMesh.text = "You won!";
             GameCenterBinding.reportAchievement("p.com.alvatra.blackjack.neophyte", 100f);
@@ -770,7 +770,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             this.winnerStack.setAmount(this.wager);
             // Only a two-card 21 counts as blackjack, which adds the extra stack and the extra
             // payout in chipGrab.
-            if (this.userCards.Length == 2 && num2 == 21)
+            if (this.userCards.Length == 2 && playerTotal == 21)
             {
                 this.isBlackjack = true;
                 this.masterScoreTextMesh.text = "BLACKJACK!!!";
@@ -790,9 +790,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         else
         {
             this.masterScoreTextMesh.text = "Simon wins!";
-            for (num = 0; num < num4; num++)
+            for (i = 0; i < chipCount; i++)
             {
-                UnityEngine.Object.Destroy(chips[num], 1f);
+                UnityEngine.Object.Destroy(chips[i], 1f);
             }
 
             // On a loss the wager was already taken when it was bet, so saving the current balance
