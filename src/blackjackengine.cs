@@ -881,8 +881,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void tally()
     {
-        bool flag = true;
-        if (this.dealerTurn == flag)
+        if (this.dealerTurn)
         {
             this.dealerScoreTextMesh.text = this.dealerScore + string.Empty;
         }
@@ -995,7 +994,6 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator scoreCards()
     {
-        bool orgCard;
        
         int numCardsToCount = 0;
        
@@ -1009,7 +1007,6 @@ public class blackjackengine : UnityEngine.MonoBehaviour
       
         int ScoreLow = 0;
             
-        orgCard = true;
         numCardsToCount = 0;
         numCardsToCount = this.userCards.Length;
         tempScore = 0;
@@ -1026,7 +1023,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 this.playerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
                 // Only cards not already moving forward are animated, so a rescore does not replay
                 // earlier cards.
-                if (this.playerCardObjects[i].movingForward != orgCard)
+                if (!this.playerCardObjects[i].movingForward)
                 {
                     this.playerCardObjects[i].moveForward();
                     yield return new UnityEngine.WaitForSeconds(0.2f);
@@ -1072,7 +1069,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             numCardsToCount = this.dealerCards.Length;
             // The dealer's first card is given its face only on the dealer's turn with exactly two
             // cards. Until then it keeps its back, and the loop below skips index 0.
-            if (numCardsToCount == 2 && i == 0 && this.dealerTurn == orgCard)
+            if (numCardsToCount == 2 && i == 0 && this.dealerTurn)
             {
                 orgCard2 = this.dealerCards.Substring(i, 1);
                 ScoreLow = this.CardScoreLow(orgCard2);
@@ -1093,7 +1090,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                         this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
                     }
 
-                    if (this.dealerCardObjects[i].movingForward != orgCard)
+                    if (!this.dealerCardObjects[i].movingForward)
                     {
                         this.dealerCardObjects[i].moveForward();
                         yield return new UnityEngine.WaitForSeconds(0.2f);
