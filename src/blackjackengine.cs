@@ -1003,7 +1003,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         
         int i = 0;
       
-        string orgCard2 = string.Empty;
+        string cardCode = string.Empty;
       
         int ScoreLow = 0;
             
@@ -1018,9 +1018,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         {
             if (i < numCardsToCount)
             {
-                orgCard2 = this.userCards.Substring(i, 1);
-                ScoreLow = this.CardScoreLow(orgCard2);
-                this.playerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
+                cardCode = this.userCards.Substring(i, 1);
+                ScoreLow = this.CardScoreLow(cardCode);
+                this.playerCardObjects[i].setValueOfPlayingCardToChar(cardCode);
                 // Only cards not already moving forward are animated, so a rescore does not replay
                 // earlier cards.
                 if (!this.playerCardObjects[i].movingForward)
@@ -1029,7 +1029,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                     yield return new UnityEngine.WaitForSeconds(0.2f);
                 }
 
-                this.userScoreText += this.CardName(orgCard2);
+                this.userScoreText += this.CardName(cardCode);
                 if (i < numCardsToCount - 1)
                 {
                     this.userScoreText += ", ";
@@ -1071,9 +1071,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             // cards. Until then it keeps its back, and the loop below skips index 0.
             if (numCardsToCount == 2 && i == 0 && this.dealerTurn)
             {
-                orgCard2 = this.dealerCards.Substring(i, 1);
-                ScoreLow = this.CardScoreLow(orgCard2);
-                this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
+                cardCode = this.dealerCards.Substring(i, 1);
+                ScoreLow = this.CardScoreLow(cardCode);
+                this.dealerCardObjects[i].setValueOfPlayingCardToChar(cardCode);
             }
           
             tempScore = 0;
@@ -1083,11 +1083,11 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             {
                 if (i < numCardsToCount)
                 {
-                    orgCard2 = this.dealerCards.Substring(i, 1);
-                    ScoreLow = this.CardScoreLow(orgCard2);
+                    cardCode = this.dealerCards.Substring(i, 1);
+                    ScoreLow = this.CardScoreLow(cardCode);
                     if (i != 0)
                     {
-                        this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
+                        this.dealerCardObjects[i].setValueOfPlayingCardToChar(cardCode);
                     }
 
                     if (!this.dealerCardObjects[i].movingForward)
@@ -1096,7 +1096,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                         yield return new UnityEngine.WaitForSeconds(0.2f);
                     }
 
-                    this.dealerScoreText += this.CardName(orgCard2);
+                    this.dealerScoreText += this.CardName(cardCode);
                     if (i < numCardsToCount - 1)
                     {
                         this.dealerScoreText += ", ";
