@@ -80,13 +80,13 @@ public class  PlayingCard : MonoBehaviour {
 		if (cardBack == null)
 			print("Card back is missing. This should not be possible. Is it named 'CardBack'?");
 		else
-			cardBackRenderer = (Renderer)cardBack.renderer;
+			cardBackRenderer = cardBack.renderer;
 			
 		Transform cardQuad = transform.Find("Quad");
 		if (cardQuad == null) // just means there is no drop shadow to happen on that card
 		{}
 		else
-			cardShadowRenderer = (Renderer)cardQuad.renderer;
+			cardShadowRenderer = cardQuad.renderer;
 
 		cardSurface = cardFace.gameObject;
 		
