@@ -179,11 +179,11 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     public virtual void deal()
     {
         int i = 0;
-        int num = this.playerCardObjects.Length;
+        int cardSlots = this.playerCardObjects.Length;
         this.potStack.setAmount(0);
         this.winnerStack.setAmount(0);
         this.blackJackStack.setAmount(0);
-        for (i = 0; i < num; i++)
+        for (i = 0; i < cardSlots; i++)
         {
             this.playerCardObjects[i].moveBack();
             this.dealerCardObjects[i].moveBack();
@@ -221,21 +221,21 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual string dollars(string input)
     {
-        string text = string.Empty;
-        int num = 0;
+        string formatted = string.Empty;
+        int digitsInGroup = 0;
         for (int i = 0; i < input.Length; i++)
         {
-            if (num == 3)
+            if (digitsInGroup == 3)
             {
-                num = 0;
-                text = "," + text;
+                digitsInGroup = 0;
+                formatted = "," + formatted;
             }
 
-            num++;
-            text = input.Substring(input.Length - 1 - i, 1) + text;
+            digitsInGroup++;
+            formatted = input.Substring(input.Length - 1 - i, 1) + formatted;
         }
 
-        return text;
+        return formatted;
     }
 
     /// <summary>
@@ -319,9 +319,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     public virtual void addMoneyToBalance(int xamt)
     {
         this.chipAttractor.Attract();
-        UnityEngine.GameObject[] array = UnityEngine.GameObject.FindGameObjectsWithTag("Chip");
-        int num = 0;
-        int num2 = array.Length;
+        UnityEngine.GameObject[] tableChips = UnityEngine.GameObject.FindGameObjectsWithTag("Chip");
+        int i = 0;
+        int chipCount = tableChips.Length;
         if (xamt > 100000)
         {
                 this.dinkAmount = 10000;
@@ -347,23 +347,23 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 this.dinkAmount = 1;
             }
 
-        num = 0;
+        i = 0;
         while (true)
         {
-            if (num < num2)
+            if (i < chipCount)
             {
-                UnityEngine.Object.Destroy(array[num], 1f);
-                num++;
+                UnityEngine.Object.Destroy(tableChips[i], 1f);
+                i++;
                 continue;
             }
 
-            num = 0;
+            i = 0;
             while (true)
             {
-                if (num < xamt / this.dinkAmount)
+                if (i < xamt / this.dinkAmount)
                 {
-                    this.Invoke("dinkIt", 1 + num * 0.1f);
-                    num++;
+                    this.Invoke("dinkIt", 1 + i * 0.1f);
+                    i++;
                     continue;
                 }
 
@@ -371,7 +371,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 this.visibleBalance += xamt % this.dinkAmount;
                 // Betting reopens after the last tick. With n ticks that is 3 + n * 0.1 s, about 2
                 // s after the count ends.
-                this.Invoke("wagerThis", 3 + num * 0.1f);
+                this.Invoke("wagerThis", 3 + i * 0.1f);
                 this.balance += xamt;
                 if (this.balance < 0)
                 {
@@ -521,66 +521,66 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             return;
         }
 
-        string text = string.Empty;
-        int num = 0;
+        string shuffled = string.Empty;
+        int i = 0;
         while (true)
         {
-            if (num < this.deck.Length)
+            if (i < this.deck.Length)
             {
                 if (UnityEngine.Random.Range(0, 100) > 50)
                 {
-                    text = this.deck.Substring(num, 1) + text;
+                    shuffled = this.deck.Substring(i, 1) + shuffled;
                 }
                 else
                 {
-                    text += this.deck.Substring(num, 1);
+                    shuffled += this.deck.Substring(i, 1);
                 }
 
-                num++;
+                i++;
                 continue;
             }
 
-            this.deck = text;
-            text = string.Empty;
-            num = 0;
+            this.deck = shuffled;
+            shuffled = string.Empty;
+            i = 0;
             while (true)
             {
-                if (num < this.deck.Length)
+                if (i < this.deck.Length)
                 {
                     if (UnityEngine.Random.Range(0, 100) > 50)
                     {
-                        text = this.deck.Substring(num, 1) + text;
+                        shuffled = this.deck.Substring(i, 1) + shuffled;
                     }
                     else
                     {
-                        text += this.deck.Substring(num, 1);
+                        shuffled += this.deck.Substring(i, 1);
                     }
 
-                    num++;
+                    i++;
                     continue;
                 }
 
-                this.deck = text;
-                text = string.Empty;
-                num = 0;
+                this.deck = shuffled;
+                shuffled = string.Empty;
+                i = 0;
                 while (true)
                 {
-                    if (num < this.deck.Length)
+                    if (i < this.deck.Length)
                     {
                         if (UnityEngine.Random.Range(0, 100) > 50)
                         {
-                            text = this.deck.Substring(num, 1) + text;
+                            shuffled = this.deck.Substring(i, 1) + shuffled;
                         }
                         else
                         {
-                            text += this.deck.Substring(num, 1);
+                            shuffled += this.deck.Substring(i, 1);
                         }
 
-                        num++;
+                        i++;
                         continue;
                     }
 
-                    this.deck = text;
+                    this.deck = shuffled;
                     // These adjustments work on the final order, so they must run after the last
                     // pass.
                     this.preventSplit();
@@ -601,35 +601,35 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void preventSplit()
     {
-        string value = this.deck;
-        string text = value.Substring(0, 1);
-        string text2 = this.CardName(value.Substring(0, 1));
-        string text3 = value.Substring(0, 1);
-        string text4 = this.CardName(value.Substring(1, 1));
-        if (text2 == text4)
+        string oldDeck = this.deck;
+        string firstCard = oldDeck.Substring(0, 1);
+        string firstName = this.CardName(oldDeck.Substring(0, 1));
+        string secondCard = oldDeck.Substring(0, 1);
+        string secondName = this.CardName(oldDeck.Substring(1, 1));
+        if (firstName == secondName)
         {
-            text4 = this.CardName(value.Substring(20, 1));
-            text3 = value.Substring(20, 1);
-            if (text2 == text4)
+            secondName = this.CardName(oldDeck.Substring(20, 1));
+            secondCard = oldDeck.Substring(20, 1);
+            if (firstName == secondName)
             {
-                text4 = this.CardName(value.Substring(21, 1));
-                text3 = value.Substring(21, 1);
+                secondName = this.CardName(oldDeck.Substring(21, 1));
+                secondCard = oldDeck.Substring(21, 1);
             }
 
-            if (text2 == text4)
+            if (firstName == secondName)
             {
-                text4 = this.CardName(value.Substring(22, 1));
-                text3 = value.Substring(22, 1);
+                secondName = this.CardName(oldDeck.Substring(22, 1));
+                secondCard = oldDeck.Substring(22, 1);
             }
 
-            if (text2 == text4)
+            if (firstName == secondName)
             {
-                text4 = this.CardName(value.Substring(23, 1));
-                text3 = value.Substring(23, 1);
+                secondName = this.CardName(oldDeck.Substring(23, 1));
+                secondCard = oldDeck.Substring(23, 1);
             }
 
             // The rebuilt deck is 1 + 1 + 50 characters, so the length stays 52.
-            this.deck = text + text3 + value.Substring(2, 50);
+            this.deck = firstCard + secondCard + oldDeck.Substring(2, 50);
         }
     }
 
@@ -639,35 +639,35 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void preventInsurance()
     {
-        string value = this.deck;
-        string text = value.Substring(3, 1);
-        string text2 = this.CardName(text);
-        string text3 = string.Empty;
-        string text4 = string.Empty;
-        if (text2 == "Ace")
+        string oldDeck = this.deck;
+        string upCard = oldDeck.Substring(3, 1);
+        string upCardName = this.CardName(upCard);
+        string replacement = string.Empty;
+        string replacementName = string.Empty;
+        if (upCardName == "Ace")
         {
-            text4 = this.CardName(value.Substring(20, 1));
-            text3 = value.Substring(20, 1);
-            if ("Ace" == text4)
+            replacementName = this.CardName(oldDeck.Substring(20, 1));
+            replacement = oldDeck.Substring(20, 1);
+            if ("Ace" == replacementName)
             {
-                text4 = this.CardName(value.Substring(21, 1));
-                text3 = value.Substring(21, 1);
+                replacementName = this.CardName(oldDeck.Substring(21, 1));
+                replacement = oldDeck.Substring(21, 1);
             }
 
-            if ("Ace" == text4)
+            if ("Ace" == replacementName)
             {
-                text4 = this.CardName(value.Substring(22, 1));
-                text3 = value.Substring(22, 1);
+                replacementName = this.CardName(oldDeck.Substring(22, 1));
+                replacement = oldDeck.Substring(22, 1);
             }
 
-            if ("Ace" == text4)
+            if ("Ace" == replacementName)
             {
-                text4 = this.CardName(value.Substring(23, 1));
-                text3 = value.Substring(23, 1);
+                replacementName = this.CardName(oldDeck.Substring(23, 1));
+                replacement = oldDeck.Substring(23, 1);
             }
 
             // The rebuilt deck is 3 + 1 + 48 characters, so the length stays 52.
-            this.deck = value.Substring(0, 3) + text3 + value.Substring(4, 48);
+            this.deck = oldDeck.Substring(0, 3) + replacement + oldDeck.Substring(4, 48);
         }
     }
 
@@ -722,26 +722,26 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     {
         UnityEngine.MonoBehaviour.print("finding a winner" + UnityEngine.Time.realtimeSinceStartup);
         UnityEngine.GameObject[] chips = UnityEngine.GameObject.FindGameObjectsWithTag("Chip");
-        int num = 0;
-        int num2 = this.userScore;
-        int num3 = this.dealerScore;
-        if (num2 > 21)
+        int i = 0;
+        int playerTotal = this.userScore;
+        int dealerTotal = this.dealerScore;
+        if (playerTotal > 21)
         {
-            num2 = -1;
+            playerTotal = -1;
         }
 
-        if (num3 > 21)
+        if (dealerTotal > 21)
         {
-            num3 = 0;
+            dealerTotal = 0;
         }
 
-        int num4 = chips.Length;
-        if (num2 == num3)
+        int chipCount = chips.Length;
+        if (playerTotal == dealerTotal)
         {
             this.masterScoreTextMesh.text = "Push!";
-            for (num = 0; num < num4; num++)
+            for (i = 0; i < chipCount; i++)
             {
-                UnityEngine.Object.Destroy(chips[num], 1f);
+                UnityEngine.Object.Destroy(chips[i], 1f);
             }
 
             // On a push the stake is returned directly, with no tick animation, so the shown
@@ -752,7 +752,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             this.Invoke("wagerThis", 4f);
             this.visibleBalance = this.balance;
         }
-        else if (num2 > num3)
+        else if (playerTotal > dealerTotal)
         {
             this.masterScoreTextMesh.text = "You won!";
             GameCenterBinding.reportAchievement("p.com.alvatra.blackjack.neophyte", 100f);
@@ -770,7 +770,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             this.winnerStack.setAmount(this.wager);
             // Only a two-card 21 counts as blackjack, which adds the extra stack and the extra
             // payout in chipGrab.
-            if (this.userCards.Length == 2 && num2 == 21)
+            if (this.userCards.Length == 2 && playerTotal == 21)
             {
                 this.isBlackjack = true;
                 this.masterScoreTextMesh.text = "BLACKJACK!!!";
@@ -790,9 +790,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         else
         {
             this.masterScoreTextMesh.text = "Simon wins!";
-            for (num = 0; num < num4; num++)
+            for (i = 0; i < chipCount; i++)
             {
-                UnityEngine.Object.Destroy(chips[num], 1f);
+                UnityEngine.Object.Destroy(chips[i], 1f);
             }
 
             // On a loss the wager was already taken when it was bet, so saving the current balance
@@ -825,45 +825,45 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void sweepCards()
     {
-        int num = 0;
-        int num2 = 0;
-        num2 = this.userCards.Length;
-        num = 0;
+        int i = 0;
+        int cardCount = 0;
+        cardCount = this.userCards.Length;
+        i = 0;
         while (true)
         {
-            if (num >= num2)
+            if (i >= cardCount)
             {
                 break;
             }
 
-            this.playerCardObjects[num].moveBack();
-            num++;
+            this.playerCardObjects[i].moveBack();
+            i++;
         }
 
-        num2 = this.dealerCards.Length;
-        num = 0;
+        cardCount = this.dealerCards.Length;
+        i = 0;
         while (true)
         {
-            if (num >= num2)
+            if (i >= cardCount)
             {
                 break;
             }
 
-            this.dealerCardObjects[num].moveBack();
-            num++;
+            this.dealerCardObjects[i].moveBack();
+            i++;
         }
 
-        num2 = this.dealerCards.Length;
-        num = 0;
+        cardCount = this.dealerCards.Length;
+        i = 0;
         while (true)
         {
-            if (num >= num2)
+            if (i >= cardCount)
             {
                 break;
             }
 
-            this.dealerCardObjects[num].moveBack();
-            num++;
+            this.dealerCardObjects[i].moveBack();
+            i++;
         }
     }
 
@@ -881,8 +881,7 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void tally()
     {
-        bool flag = true;
-        if (this.dealerTurn == flag)
+        if (this.dealerTurn)
         {
             this.dealerScoreTextMesh.text = this.dealerScore + string.Empty;
         }
@@ -909,12 +908,12 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void wagerUI(bool instant)
     {
-        int num = this.playerCardObjects.Length;
-        int num2 = 0;
-        num2 = 0;
+        int cardSlots = this.playerCardObjects.Length;
+        int i = 0;
+        i = 0;
         while (true)
         {
-            if (num2 >= num)
+            if (i >= cardSlots)
             {
                 this.DoneButton.active = true;
                 this.showWagerChips();
@@ -931,9 +930,9 @@ public class blackjackengine : UnityEngine.MonoBehaviour
                 break;
             }
 			
-            this.playerCardObjects[num2].setValueOfPlayingCard("91");
-            this.dealerCardObjects[num2].setValueOfPlayingCard("91");
-            num2++;
+            this.playerCardObjects[i].setValueOfPlayingCard("91");
+            this.dealerCardObjects[i].setValueOfPlayingCard("91");
+            i++;
         }
     }
 
@@ -943,15 +942,15 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void cheat()
     {
-        int num = 0;
-        num = 0;
+        int i = 0;
+        i = 0;
         while (true)
         {
-            if (num < 2)
+            if (i < 2)
             {
-                string orgCardValue = this.dealerCards.Substring(num, 1);
-                this.dealerCardObjects[num].setValueOfPlayingCardToChar(orgCardValue);
-                num++;
+                string orgCardValue = this.dealerCards.Substring(i, 1);
+                this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCardValue);
+                i++;
                 continue;
             }
 
@@ -995,7 +994,6 @@ public class blackjackengine : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator scoreCards()
     {
-        bool orgCard;
        
         int numCardsToCount = 0;
        
@@ -1005,11 +1003,10 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         
         int i = 0;
       
-        string orgCard2 = string.Empty;
+        string cardCode = string.Empty;
       
         int ScoreLow = 0;
             
-        orgCard = true;
         numCardsToCount = 0;
         numCardsToCount = this.userCards.Length;
         tempScore = 0;
@@ -1021,18 +1018,18 @@ public class blackjackengine : UnityEngine.MonoBehaviour
         {
             if (i < numCardsToCount)
             {
-                orgCard2 = this.userCards.Substring(i, 1);
-                ScoreLow = this.CardScoreLow(orgCard2);
-                this.playerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
+                cardCode = this.userCards.Substring(i, 1);
+                ScoreLow = this.CardScoreLow(cardCode);
+                this.playerCardObjects[i].setValueOfPlayingCardToChar(cardCode);
                 // Only cards not already moving forward are animated, so a rescore does not replay
                 // earlier cards.
-                if (this.playerCardObjects[i].movingForward != orgCard)
+                if (!this.playerCardObjects[i].movingForward)
                 {
                     this.playerCardObjects[i].moveForward();
                     yield return new UnityEngine.WaitForSeconds(0.2f);
                 }
 
-                this.userScoreText += this.CardName(orgCard2);
+                this.userScoreText += this.CardName(cardCode);
                 if (i < numCardsToCount - 1)
                 {
                     this.userScoreText += ", ";
@@ -1072,11 +1069,11 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             numCardsToCount = this.dealerCards.Length;
             // The dealer's first card is given its face only on the dealer's turn with exactly two
             // cards. Until then it keeps its back, and the loop below skips index 0.
-            if (numCardsToCount == 2 && i == 0 && this.dealerTurn == orgCard)
+            if (numCardsToCount == 2 && i == 0 && this.dealerTurn)
             {
-                orgCard2 = this.dealerCards.Substring(i, 1);
-                ScoreLow = this.CardScoreLow(orgCard2);
-                this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
+                cardCode = this.dealerCards.Substring(i, 1);
+                ScoreLow = this.CardScoreLow(cardCode);
+                this.dealerCardObjects[i].setValueOfPlayingCardToChar(cardCode);
             }
           
             tempScore = 0;
@@ -1086,20 +1083,20 @@ public class blackjackengine : UnityEngine.MonoBehaviour
             {
                 if (i < numCardsToCount)
                 {
-                    orgCard2 = this.dealerCards.Substring(i, 1);
-                    ScoreLow = this.CardScoreLow(orgCard2);
+                    cardCode = this.dealerCards.Substring(i, 1);
+                    ScoreLow = this.CardScoreLow(cardCode);
                     if (i != 0)
                     {
-                        this.dealerCardObjects[i].setValueOfPlayingCardToChar(orgCard2);
+                        this.dealerCardObjects[i].setValueOfPlayingCardToChar(cardCode);
                     }
 
-                    if (this.dealerCardObjects[i].movingForward != orgCard)
+                    if (!this.dealerCardObjects[i].movingForward)
                     {
                         this.dealerCardObjects[i].moveForward();
                         yield return new UnityEngine.WaitForSeconds(0.2f);
                     }
 
-                    this.dealerScoreText += this.CardName(orgCard2);
+                    this.dealerScoreText += this.CardName(cardCode);
                     if (i < numCardsToCount - 1)
                     {
                         this.dealerScoreText += ", ";
