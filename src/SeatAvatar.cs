@@ -155,7 +155,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
                     if (!(offset.z <= 0))
                         offset.z = 160;
                     else
-                        offset.z = (-56);
+                        offset.z = -56;
                 }
                 myBalance = UnityEngine.PlayerPrefs.GetInt("Bank", 500);
                 visibleBalance = myBalance;
@@ -164,23 +164,14 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
                 sitHereLocation = transform.position;
                 transform.position = new UnityEngine.Vector3(100, 0, 0);
             }
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PocketCard1");
-            tempGameObject = tempTransform.gameObject;
-            pocketCard1 = (PlayingCard) tempGameObject.GetComponent("PlayingCard");
-            tempTransform = transform.Find("PocketCard2");
-            tempGameObject = tempTransform.gameObject;
-            pocketCard2 = (PlayingCard) tempGameObject.GetComponent("PlayingCard");
+            pocketCard1 = (PlayingCard) transform.Find("PocketCard1").gameObject.GetComponent("PlayingCard");
+            pocketCard2 = (PlayingCard) transform.Find("PocketCard2").gameObject.GetComponent("PlayingCard");
             // Both cards start with the same placeholder value that resetPocketCards uses between
             // hands.
             pocketCard1.setValueOfPlayingCard("91");
             pocketCard2.setValueOfPlayingCard("91");
-            tempTransform = transform.Find("PotStack");
-            tempGameObject = tempTransform.gameObject;
-            potStack = (ChipStack) tempGameObject.GetComponent("ChipStack");
-            tempTransform = transform.Find("CardAttractor");
-            tempGameObject = tempTransform.gameObject;
-            myCardAttractor = (CardAttractor) tempGameObject.GetComponent("CardAttractor");
+            potStack = (ChipStack) transform.Find("PotStack").gameObject.GetComponent("ChipStack");
+            myCardAttractor = (CardAttractor) transform.Find("CardAttractor").gameObject.GetComponent("CardAttractor");
         }
         if (!table)
         {
@@ -193,15 +184,11 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             transform.position = sitHereLocation;
         if (!nameBoard)
         {
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PlayerInfo/PlayerName");
-            nameBoard = (UnityEngine.TextMesh) tempTransform.GetComponent("TextMesh");
+            nameBoard = (UnityEngine.TextMesh) transform.Find("PlayerInfo/PlayerName").GetComponent("TextMesh");
         }
         if (!balanceBoard)
         {
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PlayerInfo/PlayerBank");
-            balanceBoard = (UnityEngine.TextMesh) tempTransform.GetComponent("TextMesh");
+            balanceBoard = (UnityEngine.TextMesh) transform.Find("PlayerInfo/PlayerBank").GetComponent("TextMesh");
         }
         if (!isABot)
         {
@@ -214,9 +201,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         }
         if (!betBoard)
         {
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PlayerInfo/PlayerBalance");
-            betBoard = (UnityEngine.TextMesh) tempTransform.GetComponent("TextMesh");
+            betBoard = (UnityEngine.TextMesh) transform.Find("PlayerInfo/PlayerBalance").GetComponent("TextMesh");
         }
         updateInfo(12);
         hideAllButtons();
@@ -319,32 +304,25 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             pocketCard1.moveForwardDelay(delay);
             pocketCard1.setSecond();
             pocketCard2.moveForwardDelay(delay + 1.5f);
-            UnityEngine.Vector3 temp;
-            UnityEngine.Quaternion tempQuaternion;
-            float xnewYvalue;
+            UnityEngine.Quaternion rotation;
             UnityEngine.Vector3 savePosition;
-            int newValue;
             UnityEngine.Vector3 savePositionForZ;
             if (!isABot)
             {
-                temp = new UnityEngine.Vector3(0, 0, 0);
-                tempQuaternion = pocketCard1.transform.rotation;
-                tempQuaternion.eulerAngles = temp;
-                pocketCard1.transform.rotation = tempQuaternion;
-                temp = new UnityEngine.Vector3(0, 0, 0);
-                tempQuaternion = pocketCard2.transform.rotation;
-                tempQuaternion.eulerAngles = temp;
-                pocketCard2.transform.rotation = tempQuaternion;
+                rotation = pocketCard1.transform.rotation;
+                rotation.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
+                pocketCard1.transform.rotation = rotation;
+                rotation = pocketCard2.transform.rotation;
+                rotation.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
+                pocketCard2.transform.rotation = rotation;
             }
             if (!isABot)
             {
-                xnewYvalue = 3.75158f;
                 savePosition = pocketCard1.transform.position;
-                savePosition.y = xnewYvalue;
+                savePosition.y = 3.75158f;
                 pocketCard1.transform.position = savePosition;
-                newValue = 1;
                 savePositionForZ = pocketCard1.transform.position;
-                savePositionForZ.z = newValue;
+                savePositionForZ.z = 1;
                 pocketCard1.transform.position = savePositionForZ;
                 Invoke("flipThemCardsOver", delay + 2.5f);
             }
@@ -425,7 +403,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
                 tempString = "," + tempString;
             }
             commaTimer++;
-            tempString = input[input.Length - 1 - (x)] + tempString;
+            tempString = input[input.Length - 1 - x] + tempString;
         }
         return tempString;
     }
