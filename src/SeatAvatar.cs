@@ -96,8 +96,8 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  Start()
     {
-        UnityEngine.GameObject tempGameObject = UnityEngine.GameObject.Find(" Deck");
-        cardScoreThing = (NewCardScoring)tempGameObject.GetComponent("NewCardScoring");
+        UnityEngine.GameObject deck = UnityEngine.GameObject.Find(" Deck");
+        cardScoreThing = (NewCardScoring)deck.GetComponent("NewCardScoring");
         if (!pocketCard1)
         {
             int bestBankOfTable;
@@ -617,17 +617,17 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  winnerSound()
     {
-        UnityEngine.GameObject tempGameObject;
-        UnityEngine.AudioSource tempAudio;
-        tempGameObject = UnityEngine.GameObject.Find("Winner");
-        if (tempGameObject)
+        UnityEngine.GameObject winner;
+        UnityEngine.AudioSource winnerAudio;
+        winner = UnityEngine.GameObject.Find("Winner");
+        if (winner)
         {
-            tempAudio = (UnityEngine.AudioSource)tempGameObject.GetComponent("AudioSource");
-            if (tempAudio)
+            winnerAudio = (UnityEngine.AudioSource)winner.GetComponent("AudioSource");
+            if (winnerAudio)
             {
-                tempAudio.pitch = winnerPitch;
-                tempAudio.Play();
-                tempAudio.pitch = winnerPitch;
+                winnerAudio.pitch = winnerPitch;
+                winnerAudio.Play();
+                winnerAudio.pitch = winnerPitch;
                 winnerPitch += 0.5f;
             }
         }
@@ -1001,13 +1001,13 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             myBet = betAmount;
             myBalance = myBalance - myBet;
             visibleBalance = myBalance;
-            string xString;
+            string action;
             // Every action sent to the table has the form: letter, seat, then bet and balance,
             // separated by "|". The letter matches the option codes handed to yourTurn.
-            xString = "A" + mySeat + "|" + myBet + "|" + myBalance;
+            action = "A" + mySeat + "|" + myBet + "|" + myBalance;
             updateInfo(3);
             superUpdateInfo("Blind: $" + dollars(myBet + string.Empty));
-            table.takeAction(xString);
+            table.takeAction(action);
         }
     }
     /// <summary>
@@ -1125,11 +1125,11 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         myBet = UnityEngine.Mathf.Min(betAmount, myBalance);
         myBalance = myBalance - myBet;
         visibleBalance = myBalance;
-        string xString;
-        xString = "B" + mySeat + "|" + myBet + "|" + myBalance;
+        string action;
+        action = "B" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(5);
         superUpdateInfo("Open: $" + dollars(myBet + string.Empty));
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     public virtual void  dealerMessage(string message)
     {
@@ -1143,9 +1143,9 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     }
     public virtual void  showCheat()
     {
-        int cheats0;
-        cheats0 = UnityEngine.PlayerPrefs.GetInt("Cheat", 0);
-        if (cheats0 > 0)
+        int cheatCount;
+        cheatCount = UnityEngine.PlayerPrefs.GetInt("Cheat", 0);
+        if (cheatCount > 0)
             cheatObject.SetActiveRecursively(true);
     }
     public virtual void  showActionOptionsA()
@@ -1327,14 +1327,14 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     }
     public virtual void  delayCheck()
     {
-        string xString;
+        string action;
         checkSound.Play();
-        xString = "C" + mySeat + "|" + myBet + "|" + myBalance;
+        action = "C" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(6);
         superUpdateInfo("Check");
         didCheck = true;
         delayed = false;
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     public virtual void  playerCall()
     {
@@ -1347,18 +1347,18 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  call(int totalBetAmount)
     {
-        string xString;
+        string action;
         int newBetAmount = UnityEngine.Mathf.Min(totalBetAmount, myBalance + myBet);
         myBalance = myBalance - (newBetAmount - myBet);
         visibleBalance = myBalance;
         myBet = newBetAmount;
-        xString = "J" + mySeat + "|" + myBet + "|" + myBalance;
+        action = "J" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(7);
         if (myBalance == 0)
             superUpdateInfo("All In: $" + dollars(myBet + string.Empty));
         else
             superUpdateInfo("Call: $" + dollars(myBet + string.Empty));
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     /// <summary>
     /// betAmount is also the new total bet for the round. It is clamped between the seat's current
@@ -1367,7 +1367,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  raise(int betAmount)
     {
-        string xString;
+        string action;
         // Clamping happens before the balance is reduced, so myBalance cannot go negative here.
         if (betAmount > myBalance + myBet)
             betAmount = myBalance + myBet;
@@ -1376,13 +1376,13 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         myBalance = myBalance - (betAmount - myBet);
         visibleBalance = myBalance;
         myBet = betAmount;
-        xString = "E" + mySeat + "|" + myBet + "|" + myBalance;
+        action = "E" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(8);
         if (myBalance == 0)
             superUpdateInfo("All In: $" + dollars(myBet + string.Empty));
         else
             superUpdateInfo("Raise: $" + dollars(myBet + string.Empty));
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     /// <summary>
     /// The fold is reported to the table before the status drops to 0. Cards are turned back face
@@ -1390,9 +1390,9 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  delayFold()
     {
-        string xString;
-        xString = "F" + mySeat + "|" + myBet + "|" + myBalance;
-        table.takeAction(xString);
+        string action;
+        action = "F" + mySeat + "|" + myBet + "|" + myBalance;
+        table.takeAction(action);
         updateInfo(9);
         superUpdateInfo("Fold");
         myStatus = 0;
@@ -1450,10 +1450,10 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  muck()
     {
-        string xString;
-        xString = "H" + mySeat + "|0";
+        string action;
+        action = "H" + mySeat + "|0";
         updateInfo(11);
         superUpdateInfo("Fold");
-        table.takeAction(xString);
+        table.takeAction(action);
     }
 }
