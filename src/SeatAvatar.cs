@@ -96,8 +96,8 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  Start()
     {
-        UnityEngine.GameObject tempGameObject = UnityEngine.GameObject.Find(" Deck");
-        cardScoreThing = (NewCardScoring)tempGameObject.GetComponent("NewCardScoring");
+        UnityEngine.GameObject deck = UnityEngine.GameObject.Find(" Deck");
+        cardScoreThing = (NewCardScoring)deck.GetComponent("NewCardScoring");
         if (!pocketCard1)
         {
             int bestBankOfTable;
@@ -155,7 +155,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
                     if (!(offset.z <= 0))
                         offset.z = 160;
                     else
-                        offset.z = (-56);
+                        offset.z = -56;
                 }
                 myBalance = UnityEngine.PlayerPrefs.GetInt("Bank", 500);
                 visibleBalance = myBalance;
@@ -164,23 +164,14 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
                 sitHereLocation = transform.position;
                 transform.position = new UnityEngine.Vector3(100, 0, 0);
             }
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PocketCard1");
-            tempGameObject = tempTransform.gameObject;
-            pocketCard1 = (PlayingCard) tempGameObject.GetComponent("PlayingCard");
-            tempTransform = transform.Find("PocketCard2");
-            tempGameObject = tempTransform.gameObject;
-            pocketCard2 = (PlayingCard) tempGameObject.GetComponent("PlayingCard");
+            pocketCard1 = (PlayingCard) transform.Find("PocketCard1").gameObject.GetComponent("PlayingCard");
+            pocketCard2 = (PlayingCard) transform.Find("PocketCard2").gameObject.GetComponent("PlayingCard");
             // Both cards start with the same placeholder value that resetPocketCards uses between
             // hands.
             pocketCard1.setValueOfPlayingCard("91");
             pocketCard2.setValueOfPlayingCard("91");
-            tempTransform = transform.Find("PotStack");
-            tempGameObject = tempTransform.gameObject;
-            potStack = (ChipStack) tempGameObject.GetComponent("ChipStack");
-            tempTransform = transform.Find("CardAttractor");
-            tempGameObject = tempTransform.gameObject;
-            myCardAttractor = (CardAttractor) tempGameObject.GetComponent("CardAttractor");
+            potStack = (ChipStack) transform.Find("PotStack").gameObject.GetComponent("ChipStack");
+            myCardAttractor = (CardAttractor) transform.Find("CardAttractor").gameObject.GetComponent("CardAttractor");
         }
         if (!table)
         {
@@ -193,15 +184,11 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             transform.position = sitHereLocation;
         if (!nameBoard)
         {
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PlayerInfo/PlayerName");
-            nameBoard = (UnityEngine.TextMesh) tempTransform.GetComponent("TextMesh");
+            nameBoard = (UnityEngine.TextMesh) transform.Find("PlayerInfo/PlayerName").GetComponent("TextMesh");
         }
         if (!balanceBoard)
         {
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PlayerInfo/PlayerBank");
-            balanceBoard = (UnityEngine.TextMesh) tempTransform.GetComponent("TextMesh");
+            balanceBoard = (UnityEngine.TextMesh) transform.Find("PlayerInfo/PlayerBank").GetComponent("TextMesh");
         }
         if (!isABot)
         {
@@ -214,9 +201,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         }
         if (!betBoard)
         {
-            UnityEngine.Transform tempTransform;
-            tempTransform = transform.Find("PlayerInfo/PlayerBalance");
-            betBoard = (UnityEngine.TextMesh) tempTransform.GetComponent("TextMesh");
+            betBoard = (UnityEngine.TextMesh) transform.Find("PlayerInfo/PlayerBalance").GetComponent("TextMesh");
         }
         updateInfo(12);
         hideAllButtons();
@@ -319,32 +304,25 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             pocketCard1.moveForwardDelay(delay);
             pocketCard1.setSecond();
             pocketCard2.moveForwardDelay(delay + 1.5f);
-            UnityEngine.Vector3 temp;
-            UnityEngine.Quaternion tempQuaternion;
-            float xnewYvalue;
+            UnityEngine.Quaternion rotation;
             UnityEngine.Vector3 savePosition;
-            int newValue;
             UnityEngine.Vector3 savePositionForZ;
             if (!isABot)
             {
-                temp = new UnityEngine.Vector3(0, 0, 0);
-                tempQuaternion = pocketCard1.transform.rotation;
-                tempQuaternion.eulerAngles = temp;
-                pocketCard1.transform.rotation = tempQuaternion;
-                temp = new UnityEngine.Vector3(0, 0, 0);
-                tempQuaternion = pocketCard2.transform.rotation;
-                tempQuaternion.eulerAngles = temp;
-                pocketCard2.transform.rotation = tempQuaternion;
+                rotation = pocketCard1.transform.rotation;
+                rotation.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
+                pocketCard1.transform.rotation = rotation;
+                rotation = pocketCard2.transform.rotation;
+                rotation.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
+                pocketCard2.transform.rotation = rotation;
             }
             if (!isABot)
             {
-                xnewYvalue = 3.75158f;
                 savePosition = pocketCard1.transform.position;
-                savePosition.y = xnewYvalue;
+                savePosition.y = 3.75158f;
                 pocketCard1.transform.position = savePosition;
-                newValue = 1;
                 savePositionForZ = pocketCard1.transform.position;
-                savePositionForZ.z = newValue;
+                savePositionForZ.z = 1;
                 pocketCard1.transform.position = savePositionForZ;
                 Invoke("flipThemCardsOver", delay + 2.5f);
             }
@@ -425,7 +403,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
                 tempString = "," + tempString;
             }
             commaTimer++;
-            tempString = input[input.Length - 1 - (x)] + tempString;
+            tempString = input[input.Length - 1 - x] + tempString;
         }
         return tempString;
     }
@@ -639,17 +617,17 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  winnerSound()
     {
-        UnityEngine.GameObject tempGameObject;
-        UnityEngine.AudioSource tempAudio;
-        tempGameObject = UnityEngine.GameObject.Find("Winner");
-        if (tempGameObject)
+        UnityEngine.GameObject winner;
+        UnityEngine.AudioSource winnerAudio;
+        winner = UnityEngine.GameObject.Find("Winner");
+        if (winner)
         {
-            tempAudio = (UnityEngine.AudioSource)tempGameObject.GetComponent("AudioSource");
-            if (tempAudio)
+            winnerAudio = (UnityEngine.AudioSource)winner.GetComponent("AudioSource");
+            if (winnerAudio)
             {
-                tempAudio.pitch = winnerPitch;
-                tempAudio.Play();
-                tempAudio.pitch = winnerPitch;
+                winnerAudio.pitch = winnerPitch;
+                winnerAudio.Play();
+                winnerAudio.pitch = winnerPitch;
                 winnerPitch += 0.5f;
             }
         }
@@ -1023,13 +1001,13 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
             myBet = betAmount;
             myBalance = myBalance - myBet;
             visibleBalance = myBalance;
-            string xString;
+            string action;
             // Every action sent to the table has the form: letter, seat, then bet and balance,
             // separated by "|". The letter matches the option codes handed to yourTurn.
-            xString = "A" + mySeat + "|" + myBet + "|" + myBalance;
+            action = "A" + mySeat + "|" + myBet + "|" + myBalance;
             updateInfo(3);
             superUpdateInfo("Blind: $" + dollars(myBet + string.Empty));
-            table.takeAction(xString);
+            table.takeAction(action);
         }
     }
     /// <summary>
@@ -1147,11 +1125,11 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         myBet = UnityEngine.Mathf.Min(betAmount, myBalance);
         myBalance = myBalance - myBet;
         visibleBalance = myBalance;
-        string xString;
-        xString = "B" + mySeat + "|" + myBet + "|" + myBalance;
+        string action;
+        action = "B" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(5);
         superUpdateInfo("Open: $" + dollars(myBet + string.Empty));
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     public virtual void  dealerMessage(string message)
     {
@@ -1165,9 +1143,9 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     }
     public virtual void  showCheat()
     {
-        int cheats0;
-        cheats0 = UnityEngine.PlayerPrefs.GetInt("Cheat", 0);
-        if (cheats0 > 0)
+        int cheatCount;
+        cheatCount = UnityEngine.PlayerPrefs.GetInt("Cheat", 0);
+        if (cheatCount > 0)
             cheatObject.SetActiveRecursively(true);
     }
     public virtual void  showActionOptionsA()
@@ -1349,14 +1327,14 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     }
     public virtual void  delayCheck()
     {
-        string xString;
+        string action;
         checkSound.Play();
-        xString = "C" + mySeat + "|" + myBet + "|" + myBalance;
+        action = "C" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(6);
         superUpdateInfo("Check");
         didCheck = true;
         delayed = false;
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     public virtual void  playerCall()
     {
@@ -1369,18 +1347,18 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  call(int totalBetAmount)
     {
-        string xString;
+        string action;
         int newBetAmount = UnityEngine.Mathf.Min(totalBetAmount, myBalance + myBet);
         myBalance = myBalance - (newBetAmount - myBet);
         visibleBalance = myBalance;
         myBet = newBetAmount;
-        xString = "J" + mySeat + "|" + myBet + "|" + myBalance;
+        action = "J" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(7);
         if (myBalance == 0)
             superUpdateInfo("All In: $" + dollars(myBet + string.Empty));
         else
             superUpdateInfo("Call: $" + dollars(myBet + string.Empty));
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     /// <summary>
     /// betAmount is also the new total bet for the round. It is clamped between the seat's current
@@ -1389,7 +1367,7 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  raise(int betAmount)
     {
-        string xString;
+        string action;
         // Clamping happens before the balance is reduced, so myBalance cannot go negative here.
         if (betAmount > myBalance + myBet)
             betAmount = myBalance + myBet;
@@ -1398,13 +1376,13 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
         myBalance = myBalance - (betAmount - myBet);
         visibleBalance = myBalance;
         myBet = betAmount;
-        xString = "E" + mySeat + "|" + myBet + "|" + myBalance;
+        action = "E" + mySeat + "|" + myBet + "|" + myBalance;
         updateInfo(8);
         if (myBalance == 0)
             superUpdateInfo("All In: $" + dollars(myBet + string.Empty));
         else
             superUpdateInfo("Raise: $" + dollars(myBet + string.Empty));
-        table.takeAction(xString);
+        table.takeAction(action);
     }
     /// <summary>
     /// The fold is reported to the table before the status drops to 0. Cards are turned back face
@@ -1412,9 +1390,9 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  delayFold()
     {
-        string xString;
-        xString = "F" + mySeat + "|" + myBet + "|" + myBalance;
-        table.takeAction(xString);
+        string action;
+        action = "F" + mySeat + "|" + myBet + "|" + myBalance;
+        table.takeAction(action);
         updateInfo(9);
         superUpdateInfo("Fold");
         myStatus = 0;
@@ -1472,10 +1450,10 @@ public class SeatAvatar : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  muck()
     {
-        string xString;
-        xString = "H" + mySeat + "|0";
+        string action;
+        action = "H" + mySeat + "|0";
         updateInfo(11);
         superUpdateInfo("Fold");
-        table.takeAction(xString);
+        table.takeAction(action);
     }
 }
