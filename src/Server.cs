@@ -157,13 +157,13 @@ public partial class Server : MonoBehaviour
 			floor.renderer.material.color = new Color(0, 1, 1);
 		}
 		
-		string ec = PlayerPrefs.GetString("preferredColor", "");
-		if (ec != "")
+		string preferredColor = PlayerPrefs.GetString("preferredColor", "");
+		if (preferredColor != "")
 		{
-			string[] ecr = ec.Split(char.Parse(","));
+			string[] rgb = preferredColor.Split(char.Parse(","));
 			// preferredColor is stored as "r,g,b" floats and replaces any felt or material color
 			// set above.
-			Color newColor = new Color(UnityScript.Lang.UnityBuiltins.parseFloat(ecr[0]),UnityScript.Lang.UnityBuiltins.parseFloat(ecr[1]),UnityScript.Lang.UnityBuiltins.parseFloat(ecr[2]));
+			Color newColor = new Color(UnityScript.Lang.UnityBuiltins.parseFloat(rgb[0]),UnityScript.Lang.UnityBuiltins.parseFloat(rgb[1]),UnityScript.Lang.UnityBuiltins.parseFloat(rgb[2]));
 			floor.renderer.material.color = newColor;
 		}
 		
@@ -190,8 +190,8 @@ public partial class Server : MonoBehaviour
 		string theCard = PlayerPrefs.GetString("preferredCardback","");
 		if (theCard != "")
 		{
-		Texture cb;
-		cb = (Texture)Resources.Load(theCard);
+		Texture cardBack;
+		cardBack = (Texture)Resources.Load(theCard);
 		// find all cards on the table
 		GameObject[] cards = GameObject.FindGameObjectsWithTag("Card");
 		int num_cards = cards.Length;
@@ -202,7 +202,7 @@ public partial class Server : MonoBehaviour
 		{
 			if (cards[_i].name == "CardBack")
 				{
-				cards[_i].renderer.material.mainTexture = cb;
+				cards[_i].renderer.material.mainTexture = cardBack;
 				}
 		  }
 		}
@@ -259,10 +259,10 @@ public partial class Server : MonoBehaviour
 		int numWhoCanGo = numberOfPlayersWhoCanGo(gid);
 		if (numWhoCanGo>1)
 			{
-			int aWinnerMight = nextSeat(gid,dealer);
-			if (aWinnerMight!=-1)
+			int nextDealer = nextSeat(gid,dealer);
+			if (nextDealer!=-1)
 				{
-				dealer = aWinnerMight;
+				dealer = nextDealer;
 				showBuck();
 				}
 			}
@@ -305,8 +305,8 @@ public partial class Server : MonoBehaviour
 	
 		// With one player left who can act and no bet to answer, there is nothing to decide, so
 		// the spotlight is left alone.
-		int ac = activeNonAllInPlayerCount(gid);
-		if (ac==1)
+		int activeCount = activeNonAllInPlayerCount(gid);
+		if (activeCount==1)
 			{
 			print("only one player???");
 			if (maxBetPlacedSoFar(gid)==0)
@@ -463,12 +463,12 @@ public partial class Server : MonoBehaviour
 
 	public	void removeMe()
 	{
-		int inString = players.Length;
+		int playerCount = players.Length;
 			
 			print("booting you from the table. You're in seat "+seat);
 	
 		UnityScript.Lang.Array newAvatars = new UnityScript.Lang.Array();
-		for (int _i = 0; _i < inString; _i++)
+		for (int _i = 0; _i < playerCount; _i++)
 			{
 			if (_i != seat)
 				newAvatars.Push(players[_i]);
@@ -485,7 +485,7 @@ public partial class Server : MonoBehaviour
 	/// </summary>
 	public	int addMe(SeatAvatar who)
 	{
-		int inString = players.Length;
+		int playerCount = players.Length;
 
 		if (who.isABot==true)
 		    {
@@ -507,18 +507,18 @@ public partial class Server : MonoBehaviour
 			}
 			
 		UnityScript.Lang.Array newAvatars = new UnityScript.Lang.Array();
-		for (int _i = 0; _i < inString; _i++)
+		for (int _i = 0; _i < playerCount; _i++)
 			{
 			newAvatars.Push(players[_i]);
 			}
 		newAvatars.Push(who);
 		players = (SeatAvatar[])newAvatars.ToBuiltin(typeof(SeatAvatar));
 		
-		inString = players.Length -1;
+		playerCount = players.Length -1;
 		
-		if (inString > 4)
+		if (playerCount > 4)
 			startGame();
-		return(inString);
+		return(playerCount);
 	}
 	
 	/// <summary>
@@ -903,11 +903,11 @@ public partial class Server : MonoBehaviour
 
 	public	Vector3 positionForPlayer(int who)
 	{
-		GameObject theP = gameObjectForPlayer(who);
-		if (!theP)
+		GameObject playerObject = gameObjectForPlayer(who);
+		if (!playerObject)
 			return(new Vector3(0,0,0));
 		else
-			return(theP.transform.position);
+			return(playerObject.transform.position);
 	}
 	
 	public	void showBuck()
@@ -1003,7 +1003,7 @@ public partial class Server : MonoBehaviour
 		print("split the pot");
 	}
 	
-	public	void seeThis(int thisPlayer, string l1, string l2)
+	public	void seeThis(int thisPlayer, string amount, string balance)
 	{
 	}
 	
@@ -1305,16 +1305,16 @@ public partial class Server : MonoBehaviour
 	/// </summary>
 	public	bool findHWinner(int gid)
 	{
-		int numberOfPots = 0;
+		int potIndex = 0;
 		bool returnValue = true;
 
 		moveSpotlight(-1);
 		
-		numberOfPots = 0;
-		for (numberOfPots = 0; numberOfPots < potAvatars.Length; numberOfPots++)
+		potIndex = 0;
+		for (potIndex = 0; potIndex < potAvatars.Length; potIndex++)
 			{
-			potAvatars[numberOfPots].setDeck(deck);
-			if (potAvatars[numberOfPots].testWinners() == 1)
+			potAvatars[potIndex].setDeck(deck);
+			if (potAvatars[potIndex].testWinners() == 1)
 				{
 				returnValue = false;
 				break;
@@ -1720,9 +1720,9 @@ public partial class Server : MonoBehaviour
 				}
 			}
 			
-		GameObject[] _x = GameObject.FindGameObjectsWithTag("ChipsInPot");
-		for (_i = 0; _i < _x.Length; _i++)
-		Destroy(_x[_i],1+_i*0.1f);
+		GameObject[] potChips = GameObject.FindGameObjectsWithTag("ChipsInPot");
+		for (_i = 0; _i < potChips.Length; _i++)
+		Destroy(potChips[_i],1+_i*0.1f);
 	}
 	
 	public	void hResetWhoGoesFirst(int gid)
@@ -1755,7 +1755,7 @@ public partial class Server : MonoBehaviour
 	/// </summary>
 	public	bool allCardsAreShown(int gid)
 	{
-		bool test = false;
+		bool allShown = false;
 		int _i = 0;
 		
 		int tactivePlayerCount = activeNonAllInPlayerCount(gid);
@@ -1764,7 +1764,7 @@ public partial class Server : MonoBehaviour
 		
 		if (tactivePlayerCount==1)
 		{
-			test = true;
+			allShown = true;
 			for (_i = 0; _i < players.Length; _i++)
 			{
 			if (players[_i])
@@ -1779,7 +1779,7 @@ public partial class Server : MonoBehaviour
 		}
 		else if (tactivePlayerCount==0)
 		{
-		test = true;
+		allShown = true;
 		for (_i = 0; _i < players.Length; _i++)
 			{
 			if (players[_i])
@@ -1803,17 +1803,17 @@ public partial class Server : MonoBehaviour
 					if (players[_i].status()==1)
 						{
 						if (players[_i].hasShownCards()==true)
-							test=true;
+							allShown=true;
 						else
 							{
-							test=false;
+							allShown=false;
 							break;
 							}
 						}
 					}
 			}
 		
-		return(test);
+		return(allShown);
 	}
 
 	/// <summary>
