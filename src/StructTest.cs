@@ -227,29 +227,29 @@ public class StructTest : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Despite its name, lowcard ends up holding the highest value. The hand counts when high-1
+    /// Takes the highest of the five values. The hand counts when high-1
     /// through high-4 are all present, e.g. 10,9,8,7,6 gives high 10 and needs 9,8,7,6. Returns 1
     /// or 0.
     /// </summary>
     public virtual float straight(float a, float b, float c, float d, float e) {
 float output = 0f;
-float lowcard = 0f;
-if (!(lowcard >= a)) {
-lowcard = a;
+float highest = 0f;
+if (!(highest >= a)) {
+highest = a;
 }
-if (!(lowcard >= b)) {
-lowcard = b;
+if (!(highest >= b)) {
+highest = b;
 }
-if (!(lowcard >= c)) {
-lowcard = c;
+if (!(highest >= c)) {
+highest = c;
 }
-if (!(lowcard >= d)) {
-lowcard = d;
+if (!(highest >= d)) {
+highest = d;
 }
-if (!(lowcard >= e)) {
-lowcard = e;
+if (!(highest >= e)) {
+highest = e;
 }
-if ((this.isfloathere(lowcard - 1, a, b, c, d, e) != 0 && this.isfloathere(lowcard - 2, a, b, c, d, e) != 0) && this.isfloathere(lowcard - 3, a, b, c, d, e) != 0 && this.isfloathere(lowcard - 4, a, b, c, d, e) != 0) {
+if ((this.isfloathere(highest - 1, a, b, c, d, e) != 0 && this.isfloathere(highest - 2, a, b, c, d, e) != 0) && this.isfloathere(highest - 3, a, b, c, d, e) != 0 && this.isfloathere(highest - 4, a, b, c, d, e) != 0) {
 output = 1f;
 }
 return output;
@@ -261,19 +261,19 @@ return output;
     /// </summary>
     public virtual float cardScore(Vector3 a, Vector3 b, Vector3 c, Vector3 d, Vector3 e) {
 float HighCard = 0f;
-float pairs1 = 0f;
+float numPairs = 0f;
 float score = 0f;
 HighCard = this.highcard(a, b, c, d, e);
 // pairs counts matching card pairs over all 10 comparisons, e.g. 7,7,9,9,K gives 2 and 7,7,7,9,K
 // gives 3.
-pairs1 = this.pairs(a, b, c, d, e);
+numPairs = this.pairs(a, b, c, d, e);
 		if (this.royalflush(a, b, c, d, e) != 0) {
 			score = 118f;
 		}
 		else if (this.straightflush(a, b, c, d, e) != 0) {
 			score = 117f;
 		}
-		else if (pairs1 == 6) {
+		else if (numPairs == 6) {
 			score = 116f;
 		}
 		else if (this.fullhouse(a.x, b.x, c.x, d.x, e.x) != 0) {
@@ -285,13 +285,13 @@ pairs1 = this.pairs(a, b, c, d, e);
 		else if (this.straight(a.x, b.x, c.x, d.x, e.x) != 0) {
 			score = 113f;
 		}
-		else if (pairs1 == 3) {
+		else if (numPairs == 3) {
 			score = 112f;
 		}
-		else if (pairs1 == 2) {
+		else if (numPairs == 2) {
 			score = 111f;
 		}
-		else if (pairs1 == 1) {
+		else if (numPairs == 1) {
 			score = 110f;
 		}
 		else {
@@ -307,10 +307,10 @@ pairs1 = this.pairs(a, b, c, d, e);
     /// </summary>
     public virtual string cardScoreDescription(Vector3 a, Vector3 b, Vector3 c, Vector3 d, Vector3 e) {
 string HighCardDesciption = String.Empty;
-float pairs1 = 0f;
+float numPairs = 0f;
 string output = String.Empty;
 HighCardDesciption = this.highcardDescription(a, b, c, d, e);
-pairs1 = this.pairs(a, b, c, d, e);
+numPairs = this.pairs(a, b, c, d, e);
 Vector3 pairCard = this.numclones(a.x, b.x, c.x, d.x, e.x) != 0 ? a : this.numclones(b.x, a.x, c.x, d.x, e.x) != 0 ? b : this.numclones(c.x, a.x, b.x, d.x, e.x) != 0 ? c : d;
 		if (this.royalflush(a, b, c, d, e) != 0) {
 			output = "Royal Flush";
@@ -318,7 +318,7 @@ Vector3 pairCard = this.numclones(a.x, b.x, c.x, d.x, e.x) != 0 ? a : this.numcl
 		else if (this.straightflush(a, b, c, d, e) != 0) {
 			output = "Straight Flush";
 		}
-		else if (pairs1 == 6) {
+		else if (numPairs == 6) {
 			output = "Four of a Kind";
 		}
 		else if (this.fullhouse(a.x, b.x, c.x, d.x, e.x) != 0) {
@@ -330,13 +330,13 @@ Vector3 pairCard = this.numclones(a.x, b.x, c.x, d.x, e.x) != 0 ? a : this.numcl
 		else if (this.straight(a.x, b.x, c.x, d.x, e.x) != 0) {
 			output = "Straight";
 		}
-		else if (pairs1 == 3) {
+		else if (numPairs == 3) {
 			output = "Three of a Kind";
 		}
-		else if (pairs1 == 2) {
+		else if (numPairs == 2) {
 			output = "Two Pair";
 		}
-		else if (pairs1 == 1) {
+		else if (numPairs == 1) {
 			// For a pair, the word comes from the paired card, not from the highest card.
 			output = "a Pair of " + this.highcardDescription(pairCard, pairCard, pairCard, pairCard, pairCard) + "s";
 		}
@@ -652,15 +652,15 @@ return output;
     public virtual float fullhouse(float a, float b, float c, float d, float e) {
 float output = 0f;
 float newcard = 0f;
-float xtra = 0f;
-xtra = this.numclones(a, b, c, d, e);
-if (xtra == 2) {
+float clones = 0f;
+clones = this.numclones(a, b, c, d, e);
+if (clones == 2) {
 newcard = this.firstnotthis(a, b, c, d, e);
 if (this.numclones(newcard, b, c, d, e) == 2) {
 output = 1f;
 }
 }
-else if (xtra == 1) {
+else if (clones == 1) {
 newcard = this.firstnotthis(a, b, c, d, e);
 if (this.numclones(newcard, b, c, d, e) == 3) {
 output = 1f;
