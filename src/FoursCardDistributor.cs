@@ -20,7 +20,7 @@ public class FoursCardDistributor : MonoBehaviour
         done = false; pairs = 0; ready = false;
         // Shuffle first, because dealing and selection read card values by deck position.
         shuffleAllCards();
-        allCards = (GameObject[])(GameObject.FindGameObjectsWithTag("Card"));
+        allCards = GameObject.FindGameObjectsWithTag("Card");
         // Deals one card every 0.2 s after a 1 s wait, until deck.Length cards are dealt.
         InvokeRepeating("DealCards", 1.0f, 0.2f);
         selectedCard4 = -1; selectedCard3 = -1; selectedCard2 = -1; selectedCard1 = -1;
@@ -139,7 +139,7 @@ public class FoursCardDistributor : MonoBehaviour
             // Stores now minus startTime, the negative of the time left. Resuming moves startTime
             // forward by the paused span: startTime 700, paused at 400, resumed at 450 gives 750,
             // still 300 left.
-            deltaTime = Mathf.Round(Time.time / Time.timeScale) - (float)startTime;
+            deltaTime = Mathf.Round(Time.time / Time.timeScale) - startTime;
         }
         else
         {
@@ -159,7 +159,7 @@ public class FoursCardDistributor : MonoBehaviour
         {
             if (!done)
             {
-                countDownTime = (int)((float)startTime - Mathf.Round(Time.time / Time.timeScale));
+                countDownTime = (int)(startTime - Mathf.Round(Time.time / Time.timeScale));
                 countDown.text = (formattedTime(countDownTime));
             }
         }
