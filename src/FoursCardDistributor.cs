@@ -44,8 +44,8 @@ public class FoursCardDistributor : MonoBehaviour
     public virtual void DealCards()
     {
         // allCards needs at least deck.Length entries, or this indexing throws.
-        var cp1 = allCards[whichCard];
-        PlayingCard currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        var card = allCards[whichCard];
+        PlayingCard currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.moveForward();
         whichCard++;
         if (whichCard >= deck.Length)
@@ -63,17 +63,17 @@ public class FoursCardDistributor : MonoBehaviour
     /// </summary>
     public virtual void HideCards()
     {
-        var cp1 = allCards[selectedCard1];
-        PlayingCard currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        var card = allCards[selectedCard1];
+        PlayingCard currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.moveBack();
-        cp1 = allCards[selectedCard2];
-        currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        card = allCards[selectedCard2];
+        currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.moveBack();
-        cp1 = allCards[selectedCard3];
-        currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        card = allCards[selectedCard3];
+        currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.moveBack();
-        cp1 = allCards[selectedCard4];
-        currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        card = allCards[selectedCard4];
+        currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.moveBack();
         pairs++;
         selectedCard1 = -1; selectedCard2 = -1; selectedCard3 = -1; selectedCard4 = -1;
@@ -85,18 +85,18 @@ public class FoursCardDistributor : MonoBehaviour
     /// </summary>
     public virtual void ResetCards()
     {
-        var cp1 = allCards[selectedCard1];
-        PlayingCard currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        var card = allCards[selectedCard1];
+        PlayingCard currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         // Each of the four selected cards is given the value "91".
         currentPlayingCard.setValueOfPlayingCard("91");
-        cp1 = allCards[selectedCard2];
-        currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        card = allCards[selectedCard2];
+        currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.setValueOfPlayingCard("91");
-        cp1 = allCards[selectedCard3];
-        currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        card = allCards[selectedCard3];
+        currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.setValueOfPlayingCard("91");
-        cp1 = allCards[selectedCard4];
-        currentPlayingCard = (PlayingCard)(cp1.GetComponent("PlayingCard"));
+        card = allCards[selectedCard4];
+        currentPlayingCard = (PlayingCard)(card.GetComponent("PlayingCard"));
         currentPlayingCard.setValueOfPlayingCard("91");
         selectedCard1 = -1;
         selectedCard2 = -1;
@@ -106,11 +106,11 @@ public class FoursCardDistributor : MonoBehaviour
     public virtual void goToMainMenu()
     {
         nicelyDone.SetActiveRecursively(true);
-        var cp1 = GameObject.Find("Winner");
+        var winnerObject = GameObject.Find("Winner");
         AudioSource myWinner;
-        if (cp1)
+        if (winnerObject)
         {
-            myWinner = (AudioSource)(cp1.GetComponent("AudioSource"));
+            myWinner = (AudioSource)(winnerObject.GetComponent("AudioSource"));
             if (myWinner)
                 myWinner.Play();
         }
@@ -185,7 +185,7 @@ public class FoursCardDistributor : MonoBehaviour
                     // The first card in allCards order whose bounds the ray hits takes the click.
                     if (collider.bounds.IntersectRay(ray))
                     {
-                        string newBot = deck.Substring(p, 1);
+                        string cardChar = deck.Substring(p, 1);
                         // Four cards are already up, waiting for HideCards or ResetCards.
                         if (selectedCard4 != -1)
                             return;
