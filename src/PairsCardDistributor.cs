@@ -140,17 +140,17 @@ public class PairsCardDistributor : MonoBehaviour {
 		nicelyDone.SetActiveRecursively(true);
 		GameObject go = GameObject.Find("Winner");
 		if (go) {
-			AudioSource go2 = (AudioSource) go.GetComponent("AudioSource");
-			if (go2)
-			go2.Play();
+			AudioSource winnerSound = (AudioSource) go.GetComponent("AudioSource");
+			if (winnerSound)
+			winnerSound.Play();
 		}
 		
 		pickACard.SetActiveRecursively(false);
 		stack.letItRain();
 		
-		int temp = PlayerPrefs.GetInt("Bank");
-			temp += 500;
-			PlayerPrefs.SetInt("Bank", temp);
+		int bank = PlayerPrefs.GetInt("Bank");
+			bank += 500;
+			PlayerPrefs.SetInt("Bank", bank);
 		
 		countDown.text = "--:--";
 		done = true;
@@ -222,11 +222,11 @@ public class PairsCardDistributor : MonoBehaviour {
 					{
 						hitObject = allCards[i];
 						
-						Collider bbx = hitObject.gameObject.collider;
+						Collider collider = hitObject.gameObject.collider;
 						
-						if (bbx)
+						if (collider)
 						{
-							if (bbx.bounds.IntersectRay(ray))
+							if (collider.bounds.IntersectRay(ray))
 							{
 								string chr = deck.Substring(i,1);
 								// While two cards are face up, further clicks are ignored until
