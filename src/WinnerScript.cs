@@ -42,8 +42,8 @@ public class WinnerScript : MonoBehaviour {
 	public virtual void DealCards() //deal cards one at a time
 	{
         var thisCard = allCards[whichCard];
-        var t = (PlayingCard) thisCard.GetComponent("PlayingCard");
-        t.moveForward();
+        var playingCard = (PlayingCard) thisCard.GetComponent("PlayingCard");
+        playingCard.moveForward();
         whichCard++;
 
         if (whichCard >= deck.Length) 
@@ -59,10 +59,10 @@ public class WinnerScript : MonoBehaviour {
     public virtual void HideCard()
     {
         var thisCard = allCards[whichCard];
-        var t = (PlayingCard) thisCard.GetComponent("PlayingCard");
+        var playingCard = (PlayingCard) thisCard.GetComponent("PlayingCard");
         if (whichCard != selectedCard)
 		{
-			t.moveBack();
+			playingCard.moveBack();
 		}
         whichCard++;
 
