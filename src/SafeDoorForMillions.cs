@@ -86,7 +86,7 @@ if(Input.GetKeyDown("up"))
 	{
 	
 		var removed = 0;
-		var abs = num;
+		var fullAmount = num;
 		// Above one million the figure is shown as millions followed by a six-digit remainder
 		// group.
 		if (num > 1000000) {
@@ -123,7 +123,7 @@ if(Input.GetKeyDown("up"))
 		
 			// Rebuilds the sub-million remainder from the original amount, e.g. 1,230,000 gives
 			// 230000, padded to six digits (2,000,000 gives 000000).
-			var last = abs - Mathf.Floor(num)*1000000;
+			var last = fullAmount - Mathf.Floor(num)*1000000;
 			var lastString = (last + "").PadLeft(6, '0');
 		for (j = 0; j<Mathf.Floor((lastString.Length - (1 + j))/3); j++)
 		{
