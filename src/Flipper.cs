@@ -37,12 +37,12 @@ public class Flipper : MonoBehaviour
     {
         if (flipDirection != 0)
         {
-            float amount = 0.0f;
-            float howMuch = 1.0f;
+            float lerpStart = 0.0f;
+            float lerpEnd = 1.0f;
             if (flipDirection == 1)
-                transform.rotation = Quaternion.Slerp(startRotation, startRotation * Quaternion.Euler(0, 0, 180), Mathf.Clamp(animationSpeed * (Time.time - startTime), amount, howMuch));
+                transform.rotation = Quaternion.Slerp(startRotation, startRotation * Quaternion.Euler(0, 0, 180), Mathf.Clamp(animationSpeed * (Time.time - startTime), lerpStart, lerpEnd));
             else
-                transform.rotation = Quaternion.Slerp(startRotation * Quaternion.Euler(0, 0, 180), startRotation, Mathf.Clamp(animationSpeed * (Time.time - startTime), amount, howMuch));
+                transform.rotation = Quaternion.Slerp(startRotation * Quaternion.Euler(0, 0, 180), startRotation, Mathf.Clamp(animationSpeed * (Time.time - startTime), lerpStart, lerpEnd));
             // Stops one second after startTime, or later once a slower turn is done. CancelInvoke
             // clears every pending invoke on this behaviour.
             if (Mathf.Min(animationSpeed, 1.0f) * (Time.time - startTime) > 1)
