@@ -105,43 +105,43 @@ public class WinnerScript : MonoBehaviour {
 	/// </summary>
 	public virtual void shuffleAllCards()
 	{
-		var temp = String.Empty;
+		var newDeck = String.Empty;
         var i = 0;
 		for ( i=0; i<deck.Length; i++ )
 		{
 			if (UnityEngine.Random.Range(0,100) > 50)
 			{
-				temp = deck.Substring(i,1)+temp;
+				newDeck = deck.Substring(i,1)+newDeck;
 			} else
 			{
-				temp = temp+deck.Substring(i,1);
+				newDeck = newDeck+deck.Substring(i,1);
 			}
 
 		}
-		deck=temp;
-		temp=String.Empty;
+		deck=newDeck;
+		newDeck=String.Empty;
 		for ( i=0; i<deck.Length; i++ )
 		{
 			if (UnityEngine.Random.Range(0,100) > 50)
 			{
-				temp = deck.Substring(i,1)+temp;
+				newDeck = deck.Substring(i,1)+newDeck;
 			} else
 			{
-				temp = temp+deck.Substring(i,1);
+				newDeck = newDeck+deck.Substring(i,1);
 			}
 		}
-		deck=temp;
-		temp=String.Empty;
+		deck=newDeck;
+		newDeck=String.Empty;
 		for ( i=0; i<deck.Length; i++ )
 		{
 			if (UnityEngine.Random.Range(0,100) > 50)
 			{
-				temp = deck.Substring(i,1)+temp;
+				newDeck = deck.Substring(i,1)+newDeck;
 			} else
 			{
-				temp = temp+deck.Substring(i,1);
+				newDeck = newDeck+deck.Substring(i,1);
 			}
 		}
-		deck=temp;
+		deck=newDeck;
 	}
 }
