@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang.Runtime;
-using Boo.Lang;
 
 /// <summary>
 /// Holds the pot for one hand. It collects bets from seats, remembers who contributed, and at
@@ -72,9 +71,9 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 	/// nothing was collected.
 	/// </summary>
 	public virtual void reset() {
-		this.minBetAmount = ((int)(0));
-		this.potAmount = ((int)(0));
-		this.chipAttractor.setAmount((int)(0));
+		this.minBetAmount = 0;
+		this.potAmount = 0;
+		this.chipAttractor.setAmount(0);
 		UnityScript.Lang.Array emptyPlayers = new UnityScript.Lang.Array();
 		this.players = ((SeatAvatar[])(emptyPlayers.ToBuiltin( typeof( SeatAvatar ) )));
 		this.updatePotStats();
@@ -112,18 +111,18 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 	/// whole pot.
 	/// </summary>
 	public virtual void findHWinners(int gid) {
-		int bestIndex = ((int)(0));
+		int bestIndex = 0;
 		string HighestCardString = string.Empty;
 		string bestHand = string.Empty;
-		int howManyRemainingPlayers = ((int)(0));
-		int kk = ((int)(0));
+		int howManyRemainingPlayers = 0;
+		int kk = 0;
 		for (; kk < this.players.Length; kk++) {
 			if (this.players[kk] && this.players[kk].status() == 1) {
 				howManyRemainingPlayers = howManyRemainingPlayers + 1;
 			}
 		}
 		if (howManyRemainingPlayers > 1) {
-			kk = ((int)(0));
+			kk = 0;
 			for (; kk < this.players.Length; kk++) {
 				if (this.players[kk] && this.players[kk].status() == 1) {
 					// The first five characters of deck are the shared cards, so deck must be at
@@ -152,7 +151,7 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 		}
 		UnityScript.Lang.Array playersWithBestHand = new UnityScript.Lang.Array();
 		if (howManyRemainingPlayers > 1) {
-			kk = ((int)(0));
+			kk = 0;
 			for (; kk < this.players.Length; kk++) {
 				if (this.players[kk] && this.players[kk].status() == 1) {
 					string handCards = this.deck.Substring(0, 5);
@@ -166,7 +165,7 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 				}
 			}
 		} else {
-			kk = ((int)(0));
+			kk = 0;
 			for (; kk < this.players.Length; kk++) {
 				if (this.players[kk] && this.players[kk].status() == 1) {
 					playersWithBestHand.Push(this.players[kk]);
@@ -178,7 +177,7 @@ public class PotAvatar : UnityEngine.MonoBehaviour{
 UnityEngine.Vector3 position;
 		SeatAvatar myWinningPlayer = null;
 		int winnerCount = playersWithBestHand.length;
-		kk = ((int)(0));
+		kk = 0;
 		for (; kk < winnerCount; kk++) {
 			object winnerEntry = playersWithBestHand[kk];
 			if(!(winnerEntry is SeatAvatar)) winnerEntry = RuntimeServices.Coerce(winnerEntry, typeof(SeatAvatar));
@@ -190,7 +189,7 @@ UnityEngine.Vector3 position;
 			winningAmounts.Push(this.potAmount / winnerCount);
 		}
 		bool humanwon = false;
-		kk = ((int)(0));
+		kk = 0;
 		string messageToDealer;
 		for (; kk < playersWithBestHand.length; kk++) {
 			object payoutEntry = playersWithBestHand[kk];
@@ -241,8 +240,8 @@ UnityEngine.Vector3 position;
 	public virtual int isFirstHandLarger(string hand1, string hand2) {
 		if (hand2.Length == 0) return 1;
 		for (int ii = 0;(ii) < hand1.Length; ii++) {
-			int number1 = ((int)(0));
-			int number2 = ((int)(0));
+			int number1 = 0;
+			int number2 = 0;
 			number1 = this.ASCIIcharToNum(hand1.Substring(ii, 1));
 			number2 = this.ASCIIcharToNum(hand2.Substring(ii, 1));
 			if (number1 > number2) {
@@ -260,7 +259,7 @@ UnityEngine.Vector3 position;
 	/// </summary>
 	public virtual int ASCIIcharToNum(string myChar) {
 		if (myChar != null && myChar.Length == 1 && myChar[0] >= 'A' && myChar[0] <= 'z') {
-			return ((int)(myChar[0]));
+			return (int)myChar[0];
 		}
 		return 65;
 	}
@@ -271,11 +270,11 @@ UnityEngine.Vector3 position;
 	/// </summary>
 	public virtual bool collectMoney(SeatAvatar[] playerGroup) {
 		// Sentinel meaning no active bet has been found yet.
-		this.minBetAmount = ((int)(1000000000));
+		this.minBetAmount = 1000000000;
 		bool playerOutOfMoney = false;
-		int totalBetted = ((int)(0));
-		int totalBet = ((int)(0));
-		int ii = ((int)(0));
+		int totalBetted = 0;
+		int totalBet = 0;
+		int ii = 0;
 		for (; ii < playerGroup.Length; ii++) {
 			if (playerGroup[ii].myBet > 0) {
 				if (playerGroup[ii].status() > 0) {
@@ -287,10 +286,10 @@ UnityEngine.Vector3 position;
 		// With no active bettor nothing is moved, minBetAmount goes back to 0 and the result is
 		// false.
 		if (this.minBetAmount == 1000000000) {
-			this.minBetAmount = ((int)(0));
+			this.minBetAmount = 0;
 			return false;
 		} else {
-			ii = ((int)(0));
+			ii = 0;
 			for (; ii < playerGroup.Length; ii++) {
 				if (playerGroup[ii].myBet > 0) {
 					if (playerGroup[ii].status() > 0) {
@@ -306,7 +305,7 @@ UnityEngine.Vector3 position;
 					}
 				}
 			}
-			ii = ((int)(0));
+			ii = 0;
 			// Runs after addPlayer, so this round's bettors are checked too.
 			for (; ii < this.players.Length; ii++) {
 				if (this.players[ii].myBalance == 0) {
@@ -315,7 +314,7 @@ UnityEngine.Vector3 position;
 				}
 				if (this.players[ii].myBalance == 0) playerOutOfMoney = true;
 			}
-			ii = ((int)(0));
+			ii = 0;
 			// Called for every seat in the group, whether it bet or not.
 			for (; ii < playerGroup.Length; ii++) playerGroup[ii].giveMoneyToPot();
 			this.updatePotStats();
@@ -330,7 +329,7 @@ UnityEngine.Vector3 position;
 	/// </summary>
 	public virtual void addPlayer(SeatAvatar playa) {
 		bool front = true;
-		int kk = ((int)(0));
+		int kk = 0;
 		for (kk = 0;(kk) < this.players.Length; kk++) {
 			if (this.players[kk] == playa) return;
 		}
