@@ -222,11 +222,11 @@ public class PairsCardDistributor : MonoBehaviour {
 					{
 						hitObject = allCards[i];
 						
-						Collider collider = hitObject.gameObject.collider;
+						Collider hitCollider = hitObject.gameObject.collider;
 						
-						if (collider)
+						if (hitCollider)
 						{
-							if (collider.bounds.IntersectRay(ray))
+							if (hitCollider.bounds.IntersectRay(ray))
 							{
 								string chr = deck.Substring(i,1);
 								// While two cards are face up, further clicks are ignored until
