@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
 
 /// <summary>
 /// Plain data holder for a card's value and face, with no behaviour.

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 /// <summary>
 /// Quit button drawn as a GUITexture. It fades in after a delay, shrinks while pressed and quits on

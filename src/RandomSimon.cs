@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System.Collections.Generic;
-using UnityScript.Lang;
 
 /// <summary>
 /// Mascot animation driver. It cycles clips on a timer until a reaction is played, then returns to

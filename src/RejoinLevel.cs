@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 /// <summary>
 /// Button that reloads the table when a saved game is flagged in PlayerPrefs.

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 /// <summary>
 /// On a release over this texture that ends a press on it, clears the command text and resets the tint of every

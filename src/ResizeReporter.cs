@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 /// <summary>
 /// Start and Update are empty, so this component does nothing at runtime.

@@ -1,5 +1,5 @@
 // Stand-in for the Boo and UnityScript runtime that Unity ships with its UnityScript compiler
-// (Boo.Lang, Boo.Lang.Runtime, UnityScript, UnityScript.Lang): only the members the game calls.
+// (Boo.Lang, Boo.Lang.Runtime, UnityScript.Lang): only the members the game calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,16 +34,7 @@ namespace Boo.Lang.Runtime
 		{
 			return Convert.ToInt32(value, CultureInfo.InvariantCulture);
 		}
-
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-		public static string op_Addition(object lhs, string rhs) { return lhs + rhs; }
 	}
-}
-
-namespace UnityScript
-{
-	internal static class Namespace { }
 }
 
 namespace UnityScript.Lang
@@ -85,12 +76,6 @@ namespace UnityScript.Lang
 		public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
 	}
 
-	public static class Extensions
-	{
-		public static int get_length(System.Array array) { return array.Length; }
-		public static int get_length(string text) { return text.Length; }
-	}
-
 	public static class UnityBuiltins
 	{
 		// JavaScript's parseInt: leading blanks, a sign and the digits that follow; NaN (0 here) if none.
@@ -124,16 +109,5 @@ namespace UnityScript.Lang
 				return double.NaN;
 			return value;
 		}
-	}
-
-	public static class UnityRuntimeServices
-	{
-		public static IEnumerator GetEnumerator(object value)
-		{
-			return ((IEnumerable)value).GetEnumerator();
-		}
-
-		// Writes back a loop variable for value-type collections; nothing to do for the game's uses.
-		public static void Update(IEnumerator enumerator, object newValue) { }
 	}
 }
