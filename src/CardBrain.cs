@@ -271,14 +271,13 @@ public partial class CardBrain : MonoBehaviour
 	/// </summary>
 	public virtual void chooseXSeat(object tableBalance)
 	{
-		var shown = true;
 		if (seat != -1)
 		{
 			pendingseat = seat;
 		}
 		// All ten seat avatars are hidden together, but only when seat one is currently active, so
 		// seat one's state stands for the whole group.
-		if (seatAvatarOne.gameObject.active == shown)
+		if (seatAvatarOne.gameObject.active)
 		{
 			seatAvatarOne.gameObject.active = false;
 			seatAvatarTwo.gameObject.active = false;
@@ -1019,7 +1018,6 @@ public partial class CardBrain : MonoBehaviour
 	/// </summary>
 	public virtual void Possibly_Increment_Round(int gameID)
 	{
-		var yes = true;
 		var activeCount = activeNonAllInPlayerCount(gameID);
 		// With only one player who still has status 1 and chips, no further betting is possible,
 		// so the round number is left as it is and the single-winner path runs instead.
@@ -1059,7 +1057,7 @@ public partial class CardBrain : MonoBehaviour
 						if (allBetsAreIn(gameID) != false)
 						{
 							print("all bets are in");
-							if (extraRoundGiven == yes)
+							if (extraRoundGiven)
 							{
 								movemoneytopot(gameID);
 								timesupat = Time.time + 30;
@@ -1077,7 +1075,7 @@ public partial class CardBrain : MonoBehaviour
 							// A round can also end with no money on the table after a check.
 							// justchecked is cleared when each later round starts, so one check
 							// does not carry into the next street.
-							if (moneyontable(gameID) == 0 && justchecked == yes)
+							if (moneyontable(gameID) == 0 && justchecked)
 							{
 								timesupat = Time.time + 30;
 								theRound = 3;
@@ -1109,7 +1107,7 @@ public partial class CardBrain : MonoBehaviour
 									// Besides nothing on the table and a check, this path needs
 									// CurrentGoesLast to agree, so the street closes only on the
 									// last player's check.
-									if (CurrentGoesLast(gameID) == yes && moneyontable(gameID) == 0 && justchecked == yes)
+									if (CurrentGoesLast(gameID) && moneyontable(gameID) == 0 && justchecked)
 									{
 										timesupat = Time.time + 30;
 										theRound = 5;
@@ -1139,9 +1137,9 @@ public partial class CardBrain : MonoBehaviour
 										else
 										{
 											// justchecked is compared to the number 1 through the
-											// runtime's loose equality rather than to yes. Keep
+											// runtime's loose equality rather than directly. Keep
 											// both sides comparable if the field's type changes.
-											if (CurrentGoesLast(gameID) == yes && moneyontable(gameID) == 0 && RuntimeServices.EqualityOperator(justchecked, 1))
+											if (CurrentGoesLast(gameID) && moneyontable(gameID) == 0 && RuntimeServices.EqualityOperator(justchecked, 1))
 											{
 												timesupat = Time.time + 30;
 												justchecked = false;
@@ -1170,7 +1168,7 @@ public partial class CardBrain : MonoBehaviour
 												}
 												else
 												{
-													if (CurrentGoesLast(gameID) == yes && moneyontable(gameID) == 0 && justchecked == yes)
+													if (CurrentGoesLast(gameID) && moneyontable(gameID) == 0 && justchecked)
 													{
 														timesupat = Time.time + 30;
 														justchecked = false;

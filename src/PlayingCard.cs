@@ -385,7 +385,6 @@ public class  PlayingCard : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		bool isTrue = true;
 		spinOut(); // just a tweener targeted by startSpinout
 		// In motion(startup or fore/back)? Lerp it into position
 		// Rotation should be covered as well.
@@ -393,7 +392,7 @@ public class  PlayingCard : MonoBehaviour {
 if(moving <= animationSteps){
 
 	// With the default 10 steps, moving/animationSteps runs 0, 0.1, up to 1.
-	if(movingForward == isTrue)
+	if(movingForward)
 	{
 
 		transform.position = Vector3.Lerp(theDeck.transform.position,
@@ -412,7 +411,7 @@ if(moving <= animationSteps){
 	
 	// Snapping to the exact target removes Lerp rounding and sets z to 0, so a later flip starts
 	// face down from 0.
-	if (moving > animationSteps &&  movingForward == isTrue){
+	if (moving > animationSteps &&  movingForward){
 		transform.position = inUseLocation;
 		transform.rotation = inUseRotation;
 		Vector3 restAngles = transform.rotation.eulerAngles;
