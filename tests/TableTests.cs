@@ -299,7 +299,7 @@ public class TableTests : GameTest
 		Assert.Equal(bot.myName + ":  $500\n", bot.betBoard.text);
 	}
 
-	// The rules under the jobs, on a table whose seats have started but not yet begun a hand.
+	// The table's rules, tested on a table whose seats have started but not yet begun a hand.
 	static Server Seated(string level = "Table4")
 	{
 		Table(level, 1, "pref smallBet 10");
